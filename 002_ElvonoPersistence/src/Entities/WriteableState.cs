@@ -1,0 +1,11 @@
+using System;
+
+namespace Elvono.Persistence.Entities
+{
+    [Serializable()]
+    public enum WriteableState
+    {
+        False,
+        True
+    }
+}

@@ -1,0 +1,8 @@
+namespace Elvono.Persistence
+{
+    public enum ExceptionHandleType
+    {
+        ThrowException,
+        CatchException
+    }
+}

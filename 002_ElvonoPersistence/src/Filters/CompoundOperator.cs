@@ -1,0 +1,11 @@
+namespace Elvono.Persistence.Filters
+{
+    public enum CompoundOperator
+    {
+        [EnumDescription(" AND ")]
+        And,
+        [EnumDescription(" OR ")]
+        Or,
+
+    }
+}

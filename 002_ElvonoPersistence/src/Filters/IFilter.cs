@@ -1,0 +1,7 @@
+namespace Elvono.Persistence.Filters
+{
+    public interface IFilter
+    {
+        string ToString(IFilterContext context);
+    }
+}

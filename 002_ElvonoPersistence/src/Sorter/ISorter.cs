@@ -1,0 +1,7 @@
+namespace Elvono.Persistence.Sorter
+{
+    public interface ISorter
+    {
+        string ToString(ISorterCommandProvider provider);
+    }
+}

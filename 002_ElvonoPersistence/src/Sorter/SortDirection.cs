@@ -1,0 +1,8 @@
+namespace Elvono.Persistence.Sorter
+{
+    public enum SortDirection
+    {
+        Ascending,
+        Descending
+    }
+}

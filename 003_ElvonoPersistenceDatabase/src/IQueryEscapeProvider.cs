@@ -1,0 +1,15 @@
+namespace Elvono.Persistence.Database {
+  public interface IQueryEscapeProvider {
+    string BeginEscape {
+      get;
+    }
+
+    string EndEscape {
+      get;
+    }
+
+    string ParameterEscape {
+      get;
+    }
+  }
+}

@@ -1,0 +1,5 @@
+namespace Elvono.Persistence.Database {
+  public interface IQueryEscapeProviderFactory {
+    IQueryEscapeProvider Create(IConnection connection);
+  }
+}

@@ -1,0 +1,20 @@
+#region using directives
+
+using System.Data;
+using log4net;
+
+#endregion
+
+namespace Selnebex.Elvono.Data.Impl.Common
+{
+    internal class CommandFactory
+    {
+        public IDbCommand Create(string commandText, IDbConnection connection)
+        {
+            IDbCommand command = connection.CreateCommand();
+            command.Connection = connection;
+            command.CommandText = commandText;
+            return command;
+        }
+    }
+}

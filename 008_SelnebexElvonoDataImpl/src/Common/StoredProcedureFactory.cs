@@ -1,0 +1,6 @@
+namespace Selnebex.Elvono.Data.Impl.Common
+{
+  sealed class StoredProcedureFactory
+  {
+  }
+}

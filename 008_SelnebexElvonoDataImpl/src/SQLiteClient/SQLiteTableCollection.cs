@@ -1,0 +1,4 @@
+namespace Selnebex.Elvono.Data.Impl.SQLiteClient
+{
+
+}

@@ -1,0 +1,10 @@
+/*
+ * Declares an empty internal class that has no members.
+ */
+namespace Selnebex.Elvono.VsPackage.Configuration
+{
+    internal class PackageGuids
+    {
+    }
+
+}

@@ -1,0 +1,12 @@
+using Selnebex.Elvono.Data;
+
+namespace Selnebex.Elvono.Xml.Impl
+{
+    internal class ParameterNodeCollection : NodeCollectionBase<IParameterNode, IParameter>
+    {
+        public ParameterNodeCollection(Document document, INodeFactory<IParameterNode, IParameter> nodeFactory, NodeBase node) :
+            base(document, nodeFactory,"Parameter", "Parameters", node)
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Selnebex.Elvono.Data;
+
+namespace Selnebex.Elvono.Xml.Impl
+{
+    internal class ViewNodeCollection : NodeCollectionBase<IViewNode, IView>
+    {
+        public ViewNodeCollection(Document document, INodeFactory<IViewNode, IView> nodeFactory) :
+            base(document, nodeFactory, "View", "Views")
+        {
+        }
+    }
+}
