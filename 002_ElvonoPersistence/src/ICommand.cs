@@ -1,9 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 
 namespace Elvono.Persistence
 {
-    public interface ICommand
+    public interface ICommand : IDisposable
     {
         string CommandText { get; set; }
         CommandType CommandType { get; set; }

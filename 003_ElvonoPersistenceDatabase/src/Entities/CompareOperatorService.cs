@@ -87,9 +87,9 @@ namespace Elvono.Persistence.Database.Entities
         {
             switch ( @operator )
             {
-                case CompareOperator.BeginsWith: return like;
+                case CompareOperator.BeginWith: return like;
                 case CompareOperator.Contains: return like;
-                case CompareOperator.EndsWith: return like;
+                case CompareOperator.EndWith: return like;
                 case CompareOperator.Equal:
                     return ( ( null != value ) && ( DBNull.Value != value ) ) ? equal : @null;
                 case CompareOperator.Greater: return greater;
@@ -112,9 +112,9 @@ namespace Elvono.Persistence.Database.Entities
         {
             switch ( @operator )
             {
-                case CompareOperator.BeginsWith: return string.Format( "{0}%", value );
+                case CompareOperator.BeginWith: return string.Format( "{0}%", value );
                 case CompareOperator.Contains: return string.Format( "%{0}%", value );
-                case CompareOperator.EndsWith: return string.Format( "%{0}", value );
+                case CompareOperator.EndWith: return string.Format( "%{0}", value );
                 case CompareOperator.Equal: return value ?? DBNull.Value;
                 case CompareOperator.Greater: return value;
                 case CompareOperator.GreaterEqual: return value;

@@ -1,6 +1,6 @@
 /*
  * Base class for records stored in a relational database: each instance carries a lifecycle state
- * that Save reads to choose an insert, update or delete. Save moves the state to Persisted or Lost
+ * that Save reads to choose an insert, update or delete. Save moves the state to Unchanged or Deleted
  * only when the statement reports affected rows. Before writing, it subscribes to the
  * transaction's Rollbacked event so that a rollback restores the state captured on entry.
  * AssignData fills the record from a query row and sets its state. Subclasses raise property
@@ -21,7 +21,7 @@ namespace Elvono.Persistence.Database.Entities
         private EntityState _state;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private readonly WriteableState _writeable = WriteableState.Editable;
+        private readonly WriteableState _writeable = WriteableState.True;
 
         protected Entity()
         {
@@ -53,12 +53,12 @@ namespace Elvono.Persistence.Database.Entities
             int result = 0;
             // Read-only entities return 0 without creating an escape provider or touching the
             // connection.
-            if (entity.Writeable == WriteableState.ReadOnly)
+            if (entity.Writeable == WriteableState.False)
             {
                 return result;
             }
-            // Captured before any write because the rollback handlers close over it: a New entity
-            // that inserts and becomes Persisted returns to New if the transaction later rolls
+            // Captured before any write because the rollback handlers close over it: a Created entity
+            // that inserts and becomes Unchanged returns to Created if the transaction later rolls
             // back.
             EntityState currentObjectState = entity.State;
             QueryEscapeProviderFactory q = new QueryEscapeProviderFactory();
@@ -66,24 +66,24 @@ namespace Elvono.Persistence.Database.Entities
             // Any other state falls through, registers no rollback handler and returns 0.
             switch (entity.State)
             {
-                case EntityState.New:
+                case EntityState.Created:
                     // Attached before the insert runs, so a rollback restores the state whatever
                     // the insert's outcome.
                     transaction.Rollbacked += (sender, e) => SetState(currentObjectState);
                     result = InsertInPersistenceMedium(transaction, queryEscapeProvider);
                     // A result of 0 leaves the state unchanged, so a later Save attempts the same
                     // statement again.
-                    if (result > 0) SetState(EntityState.Persisted);
+                    if (result > 0) SetState(EntityState.Unchanged);
                     break;
-                case EntityState.Dirty:
+                case EntityState.Modified:
                     transaction.Rollbacked += (sender, e) => SetState(currentObjectState);
                     result = UpdateInPersistenceMedium(transaction, queryEscapeProvider);
-                    if (result > 0) SetState(EntityState.Persisted);
+                    if (result > 0) SetState(EntityState.Unchanged);
                     break;
-                case EntityState.Deleted:
+                case EntityState.MarkedToDelete:
                     transaction.Rollbacked += (sender, e) => SetState(currentObjectState);
                     result = DeleteFromPersistenceMedium(transaction, queryEscapeProvider);
-                    if (result > 0) SetState(EntityState.Lost);
+                    if (result > 0) SetState(EntityState.Deleted);
                     break;
             }
             return result;
@@ -119,11 +119,11 @@ namespace Elvono.Persistence.Database.Entities
 
         /// <summary>
         /// Only sets the flag; nothing is removed until Save runs inside a transaction, and a
-        /// rollback after that restores Deleted.
+        /// rollback after that restores MarkedToDelete.
         /// </summary>
         public void MarkToDeleteOnPersist()
         {
-            SetState(EntityState.Deleted);
+            SetState(EntityState.MarkedToDelete);
         }
 
         void IEntity.AssignData(IDataRecord record, EntityState newState)

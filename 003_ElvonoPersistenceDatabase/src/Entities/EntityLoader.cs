@@ -416,7 +416,7 @@ namespace Elvono.Persistence.Database.Entities
                         var dataObject = ( null != default( T ) )
                                                  ? default( T )
                                                  : new T();
-                        dataObject.AssignData( reader, EntityState.Created );
+                        dataObject.AssignData( reader, EntityState.Unchanged );
                         yield return dataObject;
                     }
                 }

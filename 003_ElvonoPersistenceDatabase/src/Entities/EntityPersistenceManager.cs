@@ -161,17 +161,17 @@ namespace Elvono.Persistence.Database.Entities
 
         /// <summary>
         /// Persist all Entity added to the EntityPersistenceManager
-        /// Default value for ExceptionHandleType is ExceptionHandleType.Exception
+        /// Default value for ExceptionHandleType is ExceptionHandleType.ThrowException
         /// Persist uses a transaction, so all action are rollback on an exception
         /// </summary>
         public bool Persist()
         {
-            return Persist(ExceptionHandleType.Exception);
+            return Persist(ExceptionHandleType.ThrowException);
         }
 
         /// <summary>
         /// Persist all Entity added to the EntityPersistenceManager
-        /// Default value for ExceptionHandleType is ExceptionHandleType.Exception
+        /// Default value for ExceptionHandleType is ExceptionHandleType.ThrowException
         /// </summary>
         /// <param name="exceptionHandling">Defines what to do with an exception</param>
         public bool Persist(ExceptionHandleType exceptionHandling)
@@ -200,7 +200,7 @@ namespace Elvono.Persistence.Database.Entities
                 catch (Exception)
                 {
                     transaction.Rollback();
-                    if (exceptionHandling == ExceptionHandleType.Exception)
+                    if (exceptionHandling == ExceptionHandleType.ThrowException)
                     {
                         throw;
                     }
@@ -237,12 +237,12 @@ namespace Elvono.Persistence.Database.Entities
 
         /// <summary>
         /// Persists the async.
-        /// Default value for ExceptionHandleType is ExceptionHandleType.Exception
+        /// Default value for ExceptionHandleType is ExceptionHandleType.ThrowException
         /// </summary>
         /// <exception cref="ArgumentException">Wrong state of <b>ExceptionHandleType</b>.</exception>
         public void PersistAsync()
         {
-            PersistAsync(ExceptionHandleType.Exception);
+            PersistAsync(ExceptionHandleType.ThrowException);
         }
 
         /// <summary>

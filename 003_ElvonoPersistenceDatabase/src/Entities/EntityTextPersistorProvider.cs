@@ -6,7 +6,6 @@ using System.Data;
 using Elvono.Persistence.Database.Entities;
 using Elvono.Persistence.Database.Filters;
 using Elvono.Persistence.Entities;
-using Elvono.Persistence.Extensions;
 
 namespace Elvono.Persistence.Database.Entities
 {
