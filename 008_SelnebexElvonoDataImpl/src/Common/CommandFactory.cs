@@ -16,5 +16,13 @@ namespace Selnebex.Elvono.Data.Impl.Common
             command.CommandText = commandText;
             return command;
         }
+
+        public void AddParameter(IDbCommand command, string parameterName, object value)
+        {
+            IDbDataParameter parameter = command.CreateParameter();
+            parameter.ParameterName = parameterName;
+            parameter.Value = value;
+            command.Parameters.Add(parameter);
+        }
     }
 }
