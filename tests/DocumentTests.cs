@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using Selnebex.Elvono.Data;
+using Selnebex.Elvono.Service;
+using Selnebex.Elvono.Xml;
+using Xunit;
+
+namespace Backend.Tests
+{
+    public class DocumentTests : IDisposable
+    {
+        readonly string _directory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+
+        public DocumentTests()
+        {
+            Directory.CreateDirectory(_directory);
+            MappingFiles.WriteConnectionSettings();
+            MariaDb.CreateSchema();
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_directory, true);
+        }
+
+        string WriteMapping(string rootAttributes)
+        {
+            string path = Path.Combine(_directory, Guid.NewGuid() + ".elvono");
+            File.WriteAllText(path, string.Format("<Elvono xmlns=\"{0}\" {1} />", MappingFiles.Namespace, rootAttributes));
+            return path;
+        }
+
+        /// <summary>
+        /// Syncs the document with the schema as the editor's tree does when it loads.
+        /// </summary>
+        static void Sync(IDocument document, IDatabase database)
+        {
+            document.Reset();
+            database.Reset();
+            foreach (ITable table in database.Tables)
+            {
+                ITableNode node = document.CreateOrUpdateTable(table);
+                if (!document.Tables.Contains(node.Id))
+                    document.Tables.Add(node);
+            }
+            foreach (IView view in database.Views)
+            {
+                IViewNode node = document.CreateOrUpdateView(view);
+                if (!document.Views.Contains(node.Id))
+                    document.Views.Add(node);
+            }
+        }
+
+        [Fact]
+        public void OpensADocumentAndFindsItsConnection()
+        {
+            var factory = IocService.GetObject<IDocumentFactory>();
+
+            IDocument document = factory.Create(WriteMapping("ConnectionKey=\"Elvono\""));
+
+            Assert.False(document.IsConnectionKeyEmpty());
+            Assert.Equal("MySqlClient", document.Type);
+            Assert.Equal(MariaDb.ConnectionString, document.ConnectionString);
+            Assert.True(factory.Create(WriteMapping("ConnectionKey=\"\"")).IsConnectionKeyEmpty());
+            Assert.True(factory.Create(WriteMapping("ConnectionKey=\"$ConnectionKey$\"")).IsConnectionKeyEmpty());
+            Assert.Throws<XmlException>(() => factory.Create(WriteMapping("")));
+        }
+
+        [Fact]
+        public void KeepsADocumentInSyncWithTheSchema()
+        {
+            string path = WriteMapping("ConnectionKey=\"Elvono\"");
+            IDocument document = IocService.GetObject<IDocumentFactory>().Create(path);
+            IDatabase database = IocService.GetObject<IDatabaseFactory>().Create(document.Type, document.ConnectionString);
+
+            Sync(document, database);
+
+            ITableNode customers = document.Tables["customers"];
+            Assert.Equal(new[] { "id", "name", "city" }, customers.Columns.Select(c => c.Id));
+            Assert.Equal(new[] { "id" }, customers.PrimaryKeys.Select(k => k.Id));
+            Assert.Equal("customers", document.Tables["orders"].ForeignKeys.Single().PrimaryKeyTableName);
+            Assert.Equal(new[] { "id", "total" }, document.Views["big_orders"].Columns.Select(c => c.Id));
+            Assert.True(document.HasChanged);
+
+            customers.Columns["name"].GenerateName = "FullName";
+            MariaDb.Execute("ALTER TABLE customers DROP COLUMN City");
+            Sync(document, database);
+
+            customers = document.Tables["customers"];
+            Assert.Equal(new[] { "Id", "FullName" }, customers.Columns.Select(c => c.GenerateName));
+
+            document.Save(path);
+            Assert.False(document.HasChanged);
+            IDocument reopened = IocService.GetObject<IDocumentFactory>().Create(path);
+            Assert.Equal(document.Tables.Select(t => t.Id), reopened.Tables.Select(t => t.Id));
+            Assert.Equal(new[] { "Id", "FullName" }, reopened.Tables["customers"].Columns.Select(c => c.GenerateName));
+        }
+    }
+}
