@@ -32,27 +32,6 @@ namespace Backend.Tests
             return path;
         }
 
-        /// <summary>
-        /// Syncs the document with the schema as the editor's tree does when it loads.
-        /// </summary>
-        static void Sync(IDocument document, IDatabase database)
-        {
-            document.Reset();
-            database.Reset();
-            foreach (ITable table in database.Tables)
-            {
-                ITableNode node = document.CreateOrUpdateTable(table);
-                if (!document.Tables.Contains(node.Id))
-                    document.Tables.Add(node);
-            }
-            foreach (IView view in database.Views)
-            {
-                IViewNode node = document.CreateOrUpdateView(view);
-                if (!document.Views.Contains(node.Id))
-                    document.Views.Add(node);
-            }
-        }
-
         [Fact]
         public void OpensADocumentAndFindsItsConnection()
         {
@@ -75,7 +54,7 @@ namespace Backend.Tests
             IDocument document = IocService.GetObject<IDocumentFactory>().Create(path);
             IDatabase database = IocService.GetObject<IDatabaseFactory>().Create(document.Type, document.ConnectionString);
 
-            Sync(document, database);
+            MappingFiles.Sync(document, database);
 
             ITableNode customers = document.Tables["customers"];
             Assert.Equal(new[] { "id", "name", "city" }, customers.Columns.Select(c => c.Id));
@@ -86,7 +65,7 @@ namespace Backend.Tests
 
             customers.Columns["name"].GenerateName = "FullName";
             MariaDb.Execute("ALTER TABLE customers DROP COLUMN City");
-            Sync(document, database);
+            MappingFiles.Sync(document, database);
 
             customers = document.Tables["customers"];
             Assert.Equal(new[] { "Id", "FullName" }, customers.Columns.Select(c => c.GenerateName));

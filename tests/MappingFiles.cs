@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using Selnebex.Elvono.Data;
+using Selnebex.Elvono.Xml;
 
 namespace Backend.Tests
 {
@@ -16,6 +18,27 @@ namespace Backend.Tests
             Directory.CreateDirectory(directory);
             File.WriteAllText(Path.Combine(directory, "ConnectionSettings.xml"),
                 "<configuration><entry id=\"Elvono\" type=\"MySqlClient\" connectionString=\"" + MariaDb.ConnectionString + "\" /></configuration>");
+        }
+
+        /// <summary>
+        /// Syncs the document with the schema as the editor's tree does when it loads.
+        /// </summary>
+        public static void Sync(IDocument document, IDatabase database)
+        {
+            document.Reset();
+            database.Reset();
+            foreach (ITable table in database.Tables)
+            {
+                ITableNode node = document.CreateOrUpdateTable(table);
+                if (!document.Tables.Contains(node.Id))
+                    document.Tables.Add(node);
+            }
+            foreach (IView view in database.Views)
+            {
+                IViewNode node = document.CreateOrUpdateView(view);
+                if (!document.Views.Contains(node.Id))
+                    document.Views.Add(node);
+            }
         }
     }
 }

@@ -59,7 +59,7 @@ namespace Selnebex.Elvono.CodeDom.Impl
 
             identityChangedExpression.Left = new CodeMethodInvokeExpression(new CodeThisReferenceExpression(), "GetState");
             identityChangedExpression.Operator = CodeBinaryOperatorType.IdentityEquality;
-            identityChangedExpression.Right = new CodeFieldReferenceExpression(new CodeTypeReferenceExpression(typeof(EntityState)), Enum.GetName(typeof(EntityState), EntityState.Attached));
+            identityChangedExpression.Right = new CodeFieldReferenceExpression(new CodeTypeReferenceExpression(typeof(EntityState)), Enum.GetName(typeof(EntityState), EntityState.Unchanged));
 
             var trueCondition = new CodeConditionStatement();
 
