@@ -64,13 +64,13 @@ namespace Backend.Tests
         /// <summary>
         /// Runs the custom tool as Visual Studio does and returns the text of its buffer.
         /// </summary>
-        static string Generate(string path)
+        static string Generate(string path, string @namespace)
         {
             var generator = new ElvonoXmlClassGenerator();
             ((IObjectWithSite)generator).SetSite(new NoServices());
             var output = new IntPtr[1];
             uint length;
-            Assert.Equal(0, ((IVsSingleFileGenerator)generator).Generate(path, File.ReadAllText(path), "Generated", output, out length, null));
+            Assert.Equal(0, ((IVsSingleFileGenerator)generator).Generate(path, File.ReadAllText(path), @namespace, output, out length, null));
             var bytes = new byte[length];
             Marshal.Copy(output[0], bytes, 0, (int)length);
             Marshal.FreeCoTaskMem(output[0]);
@@ -96,7 +96,7 @@ namespace Backend.Tests
         [Fact]
         public void GeneratedClassesCompileAndPersistThroughTheRuntime()
         {
-            Assembly assembly = Compile(Generate(_path));
+            Assembly assembly = Compile(Generate(_path, "Generated"));
 
             Type customers = assembly.GetType("Generated.customers");
             Assert.True(customers.GetProperty("Name").CanWrite);
@@ -137,11 +137,23 @@ namespace Backend.Tests
             document.Views["big_orders"].Generate = false;
             document.Save(_path);
 
-            string code = Generate(_path);
+            string code = Generate(_path, "Generated");
 
             Assert.Contains("class customers", code);
-            Assert.DoesNotContain("class orders\n", code.Replace("\r", ""));
+            Assert.DoesNotContain("class orders :", code);
             Assert.DoesNotContain("class big_orders", code);
+        }
+   
+        [Fact]
+        public void GeneratesTheLibraryExampleAsCommitted()
+        {
+            string code = Generate(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mapping.elvono"), "Example").Replace("\r", "");
+
+            foreach (string name in new[] { "customers", "orders", "big_orders", "orders_of_customer" })
+            {
+                Assert.Contains("public partial class " + name + " :", code);
+            }
+            Assert.Equal(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Generated.cs.txt")).Replace("\r", ""), code);
         }
     }
 }
