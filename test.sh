@@ -12,7 +12,7 @@ scripts/mariadb.sh start || exit 1
 trap 'scripts/mariadb.sh stop' EXIT
 dotnet build Backend.slnx -nologo -v q || exit 1
 rm -rf TestResults
-dotnet test tests/Backend.Tests.csproj --no-build --logger "trx;LogFileName=tests.trx" --results-directory TestResults
+xvfb-run -a dotnet test tests/Backend.Tests.csproj --no-build --logger "trx;LogFileName=tests.trx" --results-directory TestResults
 python3 - <<'PY'
 import re, sys
 try:
