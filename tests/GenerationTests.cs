@@ -5,18 +5,13 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
-using System.Text;
 using Elvono.Persistence;
 using Elvono.Persistence.Database;
 using Elvono.Persistence.Database.Entities;
 using Elvono.Persistence.Entities;
 using Microsoft.CSharp;
-using Microsoft.VisualStudio.OLE.Interop;
-using Microsoft.VisualStudio.Shell.Interop;
 using Selnebex.Elvono.Data;
 using Selnebex.Elvono.Service;
-using Selnebex.Elvono.VsPackage.CodeGenerators;
 using Selnebex.Elvono.Xml;
 using Xunit;
 
@@ -52,31 +47,6 @@ namespace Backend.Tests
             public ParameterDirection Direction { get { return ParameterDirection.Input; } }
         }
 
-        class NoServices : Microsoft.VisualStudio.OLE.Interop.IServiceProvider
-        {
-            public int QueryService(ref Guid guidService, ref Guid riid, out IntPtr ppvObject)
-            {
-                ppvObject = IntPtr.Zero;
-                return unchecked((int)0x80004002);
-            }
-        }
-
-        /// <summary>
-        /// Runs the custom tool as Visual Studio does and returns the text of its buffer.
-        /// </summary>
-        static string Generate(string path, string @namespace)
-        {
-            var generator = new ElvonoXmlClassGenerator();
-            ((IObjectWithSite)generator).SetSite(new NoServices());
-            var output = new IntPtr[1];
-            uint length;
-            Assert.Equal(0, ((IVsSingleFileGenerator)generator).Generate(path, File.ReadAllText(path), @namespace, output, out length, null));
-            var bytes = new byte[length];
-            Marshal.Copy(output[0], bytes, 0, (int)length);
-            Marshal.FreeCoTaskMem(output[0]);
-            return Encoding.Unicode.GetString(bytes).TrimStart('\uFEFF');
-        }
-
         static Assembly Compile(string code)
         {
             var parameters = new CompilerParameters { GenerateInMemory = true };
@@ -96,7 +66,7 @@ namespace Backend.Tests
         [Fact]
         public void GeneratedClassesCompileAndPersistThroughTheRuntime()
         {
-            Assembly assembly = Compile(Generate(_path, "Generated"));
+            Assembly assembly = Compile(Host.Program.Generate(_path, "Generated"));
 
             Type customers = assembly.GetType("Generated.customers");
             Assert.True(customers.GetProperty("Name").CanWrite);
@@ -137,7 +107,7 @@ namespace Backend.Tests
             document.Views["big_orders"].Generate = false;
             document.Save(_path);
 
-            string code = Generate(_path, "Generated");
+            string code = Host.Program.Generate(_path, "Generated");
 
             Assert.Contains("class customers", code);
             Assert.DoesNotContain("class orders :", code);
@@ -147,7 +117,7 @@ namespace Backend.Tests
         [Fact]
         public void GeneratesTheLibraryExampleAsCommitted()
         {
-            string code = Generate(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mapping.elvono"), "Example").Replace("\r", "");
+            string code = Host.Program.Generate(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mapping.elvono"), "Example").Replace("\r", "");
 
             foreach (string name in new[] { "customers", "orders", "big_orders", "orders_of_customer" })
             {
