@@ -49,7 +49,8 @@ namespace Selnebex.Elvono.Data.Impl.Common
     }
 
     /// <summary>
-    /// Reads one key per row of a query that takes this table's name as its one parameter.
+    /// Reads one key per row of a query that takes this table's name as its one parameter, on the
+    /// connection that Table opened for it.
     /// </summary>
     private List<T> ReadKeys<T>(IDbConnection connection, string query, Func<IDataRecord, T> create)
     {
@@ -57,12 +58,7 @@ namespace Selnebex.Elvono.Data.Impl.Common
       IDbCommand command = CommandFactory.Create(query, connection);
       CommandFactory.AddParameter(command, _parameterName, Name);
 
-      if (ConnectionState.Open != connection.State)
-      {
-        connection.Open();
-      }
-
-      using (IDataReader reader = command.ExecuteReader(CommandBehavior.CloseConnection))
+      using (IDataReader reader = command.ExecuteReader())
       {
         while (reader.Read())
         {
@@ -71,6 +67,5 @@ namespace Selnebex.Elvono.Data.Impl.Common
       }
       return keys;
     }
-
   }
 }

@@ -8,21 +8,27 @@ using System.Data;
 namespace Selnebex.Elvono.Data.Impl.Common
 {
   /// <summary>
-  /// A stored procedure whose parameters are read once through the ParameterFactory.
+  /// A stored procedure whose parameters are read once through the ParameterFactory, from a query
+  /// that takes the procedure's name as its one parameter.
   /// </summary>
   internal abstract class StoredProcedure : IStoredProcedure
   {
     private readonly string _name;
     private readonly IDbConnection _connection;
     private readonly IDataTypeMappingService _dataTypeMappingService;
+    private readonly string _parametersQuery;
+    private readonly string _parameterName;
     private readonly CommandFactory _commandFactory = new CommandFactory();
     private List<IParameter> _parameters;
 
-    protected StoredProcedure(string name, IDbConnection connection, IDataTypeMappingService dataTypeMappingService)
+    protected StoredProcedure(string name, IDbConnection connection, IDataTypeMappingService dataTypeMappingService,
+                              string parametersQuery, string parameterName)
     {
       _name = name;
       _connection = connection;
       _dataTypeMappingService = dataTypeMappingService;
+      _parametersQuery = parametersQuery;
+      _parameterName = parameterName;
     }
 
     public string Name
@@ -30,26 +36,17 @@ namespace Selnebex.Elvono.Data.Impl.Common
       get { return _name; }
     }
 
-    protected CommandFactory CommandFactory
-    {
-      get { return _commandFactory; }
-    }
-
     public IEnumerable<IParameter> Parameters
     {
       get { return _parameters ?? (_parameters = GetParameters()); }
     }
 
-    /// <summary>
-    /// Creates the query of the parameters with the columns that the ParameterFactory reads.
-    /// </summary>
-    protected abstract IDbCommand CreateParametersCommand(IDbConnection connection);
-
     private List<IParameter> GetParameters()
     {
       List<IParameter> parameters = new List<IParameter>();
       ParameterFactory parameterFactory = new ParameterFactory(_dataTypeMappingService);
-      IDbCommand command = CreateParametersCommand(_connection);
+      IDbCommand command = _commandFactory.Create(_parametersQuery, _connection);
+      _commandFactory.AddParameter(command, _parameterName, Name);
 
       if (ConnectionState.Open != _connection.State)
       {
@@ -65,6 +62,5 @@ namespace Selnebex.Elvono.Data.Impl.Common
       }
       return parameters;
     }
-
   }
 }
