@@ -15,6 +15,12 @@ namespace Elvono.Persistence.Database
 
         readonly IDbConnection _connection;
 
+        /// <summary>
+        /// The connection string of the application's own config file, looked up once: finding it
+        /// reads the machine-wide config file.
+        /// </summary>
+        static ConnectionStringSettings _applicationConnectionString;
+
         #endregion
 
         #region Constructors
@@ -24,7 +30,7 @@ namespace Elvono.Persistence.Database
         /// file declares.
         /// </summary>
         public Connection()
-            : this(GetApplicationConnectionString())
+            : this(_applicationConnectionString ?? (_applicationConnectionString = GetApplicationConnectionString()))
         {
         }
 
