@@ -21,7 +21,8 @@ namespace Backend.Tests
         }
 
         /// <summary>
-        /// Syncs the document with the schema as the editor's tree does when it loads.
+        /// Syncs the document with the schema as the editor's tree does when it loads, then switches
+        /// off the table node that MySQL also reads for each view, as a user does in the detail pane.
         /// </summary>
         public static void Sync(IDocument document, IDatabase database)
         {
@@ -38,6 +39,8 @@ namespace Backend.Tests
                 IViewNode node = document.CreateOrUpdateView(view);
                 if (!document.Views.Contains(node.Id))
                     document.Views.Add(node);
+                if (document.Tables.Contains(node.Id))
+                    document.Tables[node.Id].Generate = false;
             }
         }
     }

@@ -31,7 +31,7 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
       List<TableNameSchemaItem> tableNameSchemaItems = new List<TableNameSchemaItem>();
       List<ITable> tables = new List<ITable>();
 
-      IDbCommand command = CommandFactory.Create("SHOW FULL TABLES WHERE Table_type = 'BASE TABLE'", Connection);
+      IDbCommand command = CommandFactory.Create("show tables", Connection);
 
       IDataReader oleDbDataReader = null;
       try

@@ -123,7 +123,7 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
     {
       List<IPrimaryKey> primaryKeys = new List<IPrimaryKey>();
 
-      var query = "SELECT TABLE_NAME table_name, COLUMN_NAME column_name FROM information_schema.KEY_COLUMN_USAGE WHERE CONSTRAINT_SCHEMA = @constraintSchema AND TABLE_NAME = @tableName AND CONSTRAINT_NAME = 'PRIMARY'";
+      var query = "SELECT TABLE_NAME table_name, COLUMN_NAME column_name FROM information_schema.KEY_COLUMN_USAGE WHERE CONSTRAINT_SCHEMA = @constraintSchema AND TABLE_NAME = @tableName";
       IDbCommand command = CommandFactory.Create(query, connection);
       command.CommandType = CommandType.Text;
       AddParameter(command, "@constraintSchema", ((MySql.Data.MySqlClient.MySqlConnection)connection).Database);
