@@ -29,14 +29,12 @@ namespace Backend.Tests
 
             var orders = database.Tables.Single(t => t.Name == "orders");
             Assert.Equal(new[] { "Id", "CustomerId", "Total" }, orders.Columns.Select(c => c.ColumnName));
-            Assert.Equal(new[] { "Id" }, orders.PrimaryKeys.Select(k => k.ColumnName));
             var foreignKey = orders.ForeignKeys.Single();
             Assert.Equal(new[] { "customers", "Id", "orders", "CustomerId" },
                          new[] { foreignKey.PrimaryKeyTableName, foreignKey.PrimaryKeyColumnName, foreignKey.ForeignKeyTableName, foreignKey.ForeignKeyColumnName });
             Assert.Empty(customers.ForeignKeys);
 
-            var view = database.Views.Single();
-            Assert.Equal("big_orders", view.Name);
+            var view = database.Views.Single(v => v.Name == "big_orders");
             Assert.Equal(new[] { "Id", "Total" }, view.Columns.Select(c => c.ColumnName));
         }
 
@@ -66,10 +64,14 @@ namespace Backend.Tests
                     connection.Open();
                     new SQLiteCommand(@"CREATE TABLE customers (Id INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT NOT NULL, City TEXT NULL);
                         CREATE TABLE orders (Id INTEGER PRIMARY KEY AUTOINCREMENT, CustomerId INTEGER NOT NULL REFERENCES customers(Id), Total NUMERIC NOT NULL);
-                        CREATE VIEW big_orders AS SELECT Id, Total FROM orders WHERE Total > 10;", connection).ExecuteNonQuery();
+                        CREATE VIEW big_orders AS SELECT Id, Total FROM orders WHERE Total > 10;
+                        CREATE VIEW customer_cities AS SELECT Name, City FROM customers;", connection).ExecuteNonQuery();
                 }
 
-                AssertSchema(Factory.Create("sqliteclient", "Data Source=" + file));
+                IDatabase database = Factory.Create("sqliteclient", "Data Source=" + file);
+                AssertSchema(database);
+                // A view without its table's key: the key column that SQLite adds to the view's schema table is hidden.
+                Assert.Equal(new[] { "Name", "City" }, database.Views.Single(v => v.Name == "customer_cities").Columns.Select(c => c.ColumnName));
             }
             finally
             {

@@ -8,7 +8,8 @@ using System.Data;
 namespace Selnebex.Elvono.Data.Impl.Common
 {
   /// <summary>
-  /// A view, or the base of a table: its columns come from the schema table of a query on it.
+  /// A view, or the base of a table: its columns come from the schema table of a query on it,
+  /// less the hidden key columns that a provider adds to it.
   /// </summary>
   internal class View : IView
   {
@@ -77,7 +78,11 @@ namespace Selnebex.Elvono.Data.Impl.Common
         DataTable schemaTable = reader.GetSchemaTable();
         foreach (DataRow row in schemaTable.Rows)
         {
-          columns.Add(columnFactory.Create(Connection, row, schemaTable.Columns));
+          Column column = columnFactory.Create(Connection, row, schemaTable.Columns);
+          if (!column.IsHidden)
+          {
+            columns.Add(column);
+          }
         }
       }
       return columns;
