@@ -57,6 +57,14 @@ namespace Backend.Tests
             page.SaveSettingsToStorage();
             Assert.DoesNotContain(SavedEntries(), e => e.StartsWith("Shop|"));
             Assert.Contains("Elvono|" + MariaDb.ConnectionString + "|MySqlClient", SavedEntries());
+
+            // With no entry selected, Update and Remove leave the entries as they are.
+            before = string.Join(",", SavedEntries());
+            Assert.Null(keys.SelectedItem);
+            button("Update").PerformClick();
+            button("Remove").PerformClick();
+            page.SaveSettingsToStorage();
+            Assert.Equal(before, string.Join(",", SavedEntries()));
         }
     }
 }

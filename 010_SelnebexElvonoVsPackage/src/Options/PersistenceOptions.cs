@@ -42,8 +42,8 @@ namespace Selnebex.Elvono.VsPackage.Options
             _keys.SelectedIndexChanged += (s, e) => ShowEntry(_keys.SelectedItem as string);
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
             buttons.Controls.Add(CreateButton("Add", () => _provider.AddEntry(_id.Text, _connectionString.Text, _type.Text)));
-            buttons.Controls.Add(CreateButton("Update", () => _provider.UpdateEntry(_keys.SelectedItem as string, _id.Text, _connectionString.Text, _type.Text)));
-            buttons.Controls.Add(CreateButton("Remove", () => _provider.RemoveEntry(_keys.SelectedItem as string)));
+            buttons.Controls.Add(CreateButton("Update", () => _keys.SelectedItem != null && _provider.UpdateEntry(_keys.SelectedItem as string, _id.Text, _connectionString.Text, _type.Text)));
+            buttons.Controls.Add(CreateButton("Remove", () => _keys.SelectedItem != null && _provider.RemoveEntry(_keys.SelectedItem as string)));
 
             var window = new UserControl();
             window.Controls.Add(_keys);
