@@ -1,10 +1,12 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using Elvono.Persistence;
 using Elvono.Persistence.Database;
 using Elvono.Persistence.Database.Entities;
@@ -73,8 +75,13 @@ namespace Backend.Tests
             Assert.Equal("Name", customers.GetProperty("NameProperty").GetValue(null));
             IEntity bert = Load(customers).Single(c => (string)customers.GetProperty("Name").GetValue(c) == "Bert");
             Assert.Equal(EntityState.Unchanged, bert.State);
+            var changed = new List<string>();
+            ((INotifyPropertyChanged)bert).PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
             customers.GetProperty("City").SetValue(bert, "Köln");
             Assert.Equal(EntityState.Modified, bert.State);
+            Assert.Equal(new[] { "City" }, changed);
+            // Serializable while a listener that is not is subscribed.
+            new BinaryFormatter().Serialize(new MemoryStream(), bert);
             var manager = new EntityPersistenceManager("Elvono");
             manager.Add(bert);
 

@@ -54,6 +54,12 @@ namespace Backend.Tests
         }
     }
 
+    // A subclass of an entity: the backing fields are private to the base class.
+    [Table(Name = "customers")]
+    public class RegularCustomer : Customer
+    {
+    }
+
     [Table(Name = "orders")]
     public partial class Order : Entity
     {

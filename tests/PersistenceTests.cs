@@ -56,20 +56,41 @@ namespace Backend.Tests
             sorter.Add("Total", SortDirection.Descending);
             Assert.Equal(new[] { 20.00m, 10.50m, 5.25m }, loader.LoadEntities(sorter).Select(o => o.Total));
             Assert.Equal(5.25m, loader.LoadSingleEntity(inFilter, sorter).Total);
+
+            var greater = loader.LoadEntities(new CompareFilter(new CompareItem(typeof(Order), "CustomerId"), CompareOperator.Greater,
+                                                                new CompareItem(typeof(Customer), "Id")));
+            Assert.Equal(new[] { 5.25m, 5.25m }, greater.Select(o => o.Total));
         }
 
         [Fact]
         public void LoadsAsynchronouslyAndRaisesTheCompletedEvent()
         {
             var loader = new EntityLoader<Customer>("Elvono");
-            var done = new ManualResetEvent(false);
+            var done = new AutoResetEvent(false);
             IEnumerable<Customer> result = null;
-            loader.LoadEntitiesAsyncCompleted += (sender, e) => { result = e.Result; done.Set(); };
+            Customer single = null;
+            Exception error = null;
+            loader.LoadEntitiesAsyncCompleted += (sender, e) => { error = e.Error; if (error == null) result = e.Result; done.Set(); };
+            loader.LoadSingleEntityAsyncCompleted += (sender, e) => { error = e.Error; if (error == null) single = e.Result; done.Set(); };
 
             loader.LoadEntitiesAsync(new EntitySorter("Name", SortDirection.Descending));
-
             Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)));
             Assert.Equal(new[] { "Carl", "Bert", "Anna" }, result.Select(c => c.Name));
+
+            loader.LoadSingleEntityAsync(new EntitySorter("Name", SortDirection.Descending));
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)));
+            Assert.Equal("Carl", single.Name);
+
+            // A failing query is reported through the completed events.
+            var unknownColumn = new InFilter(typeof(Customer), "Nope");
+            unknownColumn.AddValue(1);
+            loader.LoadEntitiesAsync(unknownColumn);
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)));
+            Assert.NotNull(error);
+            error = null;
+            loader.LoadSingleEntityAsync(unknownColumn);
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(30)));
+            Assert.NotNull(error);
         }
 
         [Fact]
@@ -82,14 +103,17 @@ namespace Backend.Tests
             var created = new Customer { Name = "Dora" };
             var order = new EntityLoader<Order>(connection).LoadSingleEntity(new EntitySorter("Total", SortDirection.Ascending));
             order.MarkToDeleteOnPersist();
+            var carl = new EntityLoader<RegularCustomer>(connection).LoadEntities().Single(c => c.Name == "Carl");
+            carl.City = "Essen";
 
             var manager = new EntityPersistenceManager(connection);
-            manager.AddRange(new IEntity[] { bert, created, order });
+            manager.AddRange(new IEntity[] { bert, created, order, carl });
 
             Assert.Equal(EntityState.Modified, ((IEntity)bert).State);
             Assert.True(manager.Persist());
             Assert.Equal("Köln", MariaDb.Scalar("SELECT City FROM customers WHERE Name = 'Bert'"));
             Assert.Equal("Dora", MariaDb.Scalar("SELECT Name FROM customers WHERE Id = 4"));
+            Assert.Equal("Essen", MariaDb.Scalar("SELECT City FROM customers WHERE Name = 'Carl'"));
             Assert.Equal(2L, Count("orders"));
             Assert.Equal(EntityState.Unchanged, ((IEntity)created).State);
             Assert.Equal(EntityState.Deleted, ((IEntity)order).State);
@@ -108,6 +132,17 @@ namespace Backend.Tests
             Assert.Equal(EntityState.Created, ((IEntity)created).State);
             Assert.Equal(3L, Count("customers"));
             Assert.ThrowsAny<Exception>(() => manager.Persist());
+
+            // Saved twice in one transaction, inserted and then updated: the rollback restores Created.
+            var connection = new Connection("Elvono");
+            connection.Open();
+            ITransaction transaction = connection.BeginTransaction();
+            ((IEntity)created).Save(transaction);
+            created.City = "Bonn";
+            ((IEntity)created).Save(transaction);
+            transaction.Rollback();
+            connection.Close();
+            Assert.Equal(EntityState.Created, ((IEntity)created).State);
         }
 
         [Fact]

@@ -1,8 +1,9 @@
 /*
  * Base class for records stored in a relational database: each instance carries a lifecycle state
  * that Save reads to choose an insert, update or delete. Save moves the state to Unchanged or Deleted
- * only when the statement reports affected rows. Before writing, it subscribes to the
- * transaction's Rollbacked event so that a rollback restores the state captured on entry.
+ * only when the statement reports affected rows. Before the first write within a transaction, it
+ * subscribes to the transaction's Rollbacked event so that a rollback restores the state captured
+ * then.
  * AssignData fills the record from a query row and sets its state. Subclasses raise property
  * changes through OnNotifyPropertyChanged.
  */
@@ -22,6 +23,10 @@ namespace Elvono.Persistence.Database.Entities
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private readonly WriteableState _writeable = WriteableState.True;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        [NonSerialized]
+        private ITransaction _rollbackTransaction;
 
         protected Entity()
         {
@@ -69,24 +74,38 @@ namespace Elvono.Persistence.Database.Entities
                 case EntityState.Created:
                     // Attached before the insert runs, so a rollback restores the state whatever
                     // the insert's outcome.
-                    transaction.Rollbacked += (sender, e) => SetState(currentObjectState);
+                    RestoreStateOnRollback(transaction, currentObjectState);
                     result = InsertInPersistenceMedium(transaction, queryEscapeProvider);
                     // A result of 0 leaves the state unchanged, so a later Save attempts the same
                     // statement again.
                     if (result > 0) SetState(EntityState.Unchanged);
                     break;
                 case EntityState.Modified:
-                    transaction.Rollbacked += (sender, e) => SetState(currentObjectState);
+                    RestoreStateOnRollback(transaction, currentObjectState);
                     result = UpdateInPersistenceMedium(transaction, queryEscapeProvider);
                     if (result > 0) SetState(EntityState.Unchanged);
                     break;
                 case EntityState.MarkedToDelete:
-                    transaction.Rollbacked += (sender, e) => SetState(currentObjectState);
+                    RestoreStateOnRollback(transaction, currentObjectState);
                     result = DeleteFromPersistenceMedium(transaction, queryEscapeProvider);
                     if (result > 0) SetState(EntityState.Deleted);
                     break;
             }
             return result;
+        }
+
+        /// <summary>
+        /// Only the first Save within a transaction registers the handler, so a rollback restores
+        /// the state the entity had before that transaction, however often it was saved in it.
+        /// </summary>
+        private void RestoreStateOnRollback(ITransaction transaction, EntityState state)
+        {
+            if (_rollbackTransaction == transaction)
+            {
+                return;
+            }
+            _rollbackTransaction = transaction;
+            transaction.Rollbacked += (sender, e) => SetState(state);
         }
 
         protected virtual int InsertInPersistenceMedium(ITransaction transaction,IQueryEscapeProvider queryEscapeProvider)
@@ -160,6 +179,7 @@ namespace Elvono.Persistence.Database.Entities
 
         #region INotifyPropertyChanged
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         protected void OnNotifyPropertyChanged(string propertyName)

@@ -409,7 +409,17 @@ namespace Elvono.Persistence.Database.Entities
             lock ( connection )
             {
                 connection.Open();
-                using ( var reader = command.ExecuteReader( CommandBehavior.CloseConnection ) )
+                IDataReader reader;
+                try
+                {
+                    reader = command.ExecuteReader( CommandBehavior.CloseConnection );
+                }
+                catch
+                {
+                    connection.Close();
+                    throw;
+                }
+                using ( reader )
                 {
                     while ( reader.Read() )
                     {
@@ -420,6 +430,23 @@ namespace Elvono.Persistence.Database.Entities
                         yield return dataObject;
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Loads all entities on the worker thread; a failure is returned instead, so that the
+        /// completed event reports it
+        /// </summary>
+        object LoadAsyncResult( AsyncOperationFilterSorterHandleContainer container )
+        {
+            try
+            {
+                var command = CreateCommand( container.Filter, container.Sorter );
+                return new List<T>( LoadEnumerableEntitiesFromDatabase( command ) );
+            }
+            catch ( Exception ex )
+            {
+                return ex;
             }
         }
 
@@ -441,8 +468,7 @@ namespace Elvono.Persistence.Database.Entities
             lock ( SelectCommandProvider )
             {
                 //load all objects
-                var command = CreateCommand( container.Filter, container.Sorter );
-                var result = new List<T>( LoadEnumerableEntitiesFromDatabase( command ) );
+                var result = LoadAsyncResult( container );
 
                 //send completed-event
                 var asyncOperation = container.AsyncOperation;
@@ -472,8 +498,7 @@ namespace Elvono.Persistence.Database.Entities
             lock ( SelectCommandProvider )
             {
                 //load all objects
-                var command = CreateCommand( container.Filter, container.Sorter );
-                var result = LoadEnumerableEntitiesFromDatabase( command );
+                var result = LoadAsyncResult( container );
 
                 //send completed-event
                 var asyncOperation = container.AsyncOperation;
@@ -483,7 +508,7 @@ namespace Elvono.Persistence.Database.Entities
                         return;
 
                     var e = userData as Exception;
-                    var set = ( IEnumerable<T> )userData;
+                    var set = ( userData as IEnumerable<T> ) ?? new T[ 0 ];
 
                     var enumerator = set.GetEnumerator();
                     var first = enumerator.MoveNext()

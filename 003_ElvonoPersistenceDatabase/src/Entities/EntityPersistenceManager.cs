@@ -268,7 +268,7 @@ namespace Elvono.Persistence.Database.Entities
                 var container = ((AsyncOperationExceptionHandleContainer)asyncOperationExceptionHandleContainer);
                 try
                 {
-                    bool result = Persist();
+                    bool result = Persist(container.ExceptionHandleType);
                     container.AsyncOperation.PostOperationCompleted(delegate(object userState)
                                                                          {
                                                                              if (this.PersistAsyncCompleted != null)

@@ -157,9 +157,7 @@ namespace Elvono.Persistence.Database.Entities
                 {
                     if (!column.IsAutoIncrement)
                     {
-                        FieldInfo fieldInfo = type.GetField(
-                            column.Storage,
-                            BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fieldInfo = EntityValueAssignProvider.GetStorageField(type, column.Storage);
                         object value = fieldInfo.GetValue(entity);
                         IParameter parameter = command.CreateParameter();
                         parameter.ParameterName = string.Format(PARAM_0_1, QueryEscapeProvider.ParameterEscape, index++);
@@ -206,11 +204,12 @@ namespace Elvono.Persistence.Database.Entities
                 {
                     if (!column.IsAutoIncrement)
                     {
-                        FieldInfo fieldInfo = type.GetField(column.Storage, BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fieldInfo = EntityValueAssignProvider.GetStorageField(type, column.Storage);
                         object value = fieldInfo.GetValue(entity);
                         IParameter parameter = command.CreateParameter();
                         parameter.ParameterName = string.Format(PARAM_0_1, QueryEscapeProvider.ParameterEscape, index++);
                         parameter.Value = value ?? DBNull.Value;
+                        command.AddParameter(parameter);
                         Parameter adoNetParameter = parameter as Parameter;
                         if (adoNetParameter != null)
                         {
@@ -219,7 +218,6 @@ namespace Elvono.Persistence.Database.Entities
                             {
                                 adoNetParameter.GetDbParameter().DbType = dbType;
                             }
-                            command.AddParameter(parameter);
                         }
                     }
                 }
@@ -227,11 +225,12 @@ namespace Elvono.Persistence.Database.Entities
                 index = 0;
                 foreach (ColumnAttribute column in EntityMetaData.PrimaryKeys)
                 {
-                    FieldInfo fieldInfo = type.GetField(column.Storage, BindingFlags.Instance | BindingFlags.NonPublic);
+                    FieldInfo fieldInfo = EntityValueAssignProvider.GetStorageField(type, column.Storage);
                     object value = fieldInfo.GetValue(entity);
                     IParameter parameter = command.CreateParameter();
                     parameter.ParameterName = string.Format(KEY_PARAM_0_1, QueryEscapeProvider.ParameterEscape, index++);
                     parameter.Value = value ?? DBNull.Value;
+                    command.AddParameter(parameter);
                     Parameter adoNetParameter = parameter as Parameter;
                     if (adoNetParameter != null)
                     {
@@ -240,7 +239,6 @@ namespace Elvono.Persistence.Database.Entities
                         {
                             adoNetParameter.GetDbParameter().DbType = dbType;
                         }
-                        command.AddParameter(parameter);
                     }
                 }
                 return command.ExecuteNonQuery();
@@ -266,7 +264,7 @@ namespace Elvono.Persistence.Database.Entities
                 int index = 0;
                 foreach (ColumnAttribute column in EntityMetaData.PrimaryKeys)
                 {
-                    FieldInfo fieldInfo = type.GetField(column.Storage, BindingFlags.Instance | BindingFlags.NonPublic);
+                    FieldInfo fieldInfo = EntityValueAssignProvider.GetStorageField(type, column.Storage);
                     object value = fieldInfo.GetValue(entity);
                     IParameter parameter = command.CreateParameter();
                     parameter.ParameterName = string.Format(KEY_PARAM_0_1, QueryEscapeProvider.ParameterEscape, index++);

@@ -122,12 +122,26 @@ namespace Elvono.Persistence.Database.Entities
                 foreach ( var columnAttribute in columnAttributes )
                 {
                     var name = columnAttribute.Name;
-                    var field = dataObjectType.GetField( columnAttribute.Storage, BindingFlags.Instance | BindingFlags.NonPublic );
+                    var field = GetStorageField( dataObjectType, columnAttribute.Storage );
                     result.Add( new KeyValuePair<string, FieldInfo>( name, field ) );
                 }
             }
 
             return new ReadOnlyCollection<KeyValuePair<string, FieldInfo>>( result );
+        }
+
+        /// <summary>
+        /// Finds the private backing field on the type or, for a subclass, on the base type that
+        /// declares it
+        /// </summary>
+        internal static FieldInfo GetStorageField( Type dataObjectType, string storage )
+        {
+            FieldInfo field = null;
+            for ( var type = dataObjectType; field == null && type != null; type = type.BaseType )
+            {
+                field = type.GetField( storage, BindingFlags.Instance | BindingFlags.NonPublic );
+            }
+            return field;
         }
 
         #endregion

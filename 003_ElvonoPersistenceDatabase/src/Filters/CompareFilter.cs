@@ -134,9 +134,11 @@ namespace Elvono.Persistence.Database.Filters
                 context.AddEntityFilterType(Right.EntityType);
             }
 
-            return string.Format("({0}.{1} = {2}.{3})",
+            // The right side is a column, never null, so Equal and NotEqual compare rather than test for NULL.
+            return string.Format("({0}.{1}{4}{2}.{3})",
                                  context.EscapeValue(leftEntityTable), context.EscapeValue(leftEntityProperty),
-                                 context.EscapeValue(rigthEntityTable), context.EscapeValue(rigthEntityProperty));
+                                 context.EscapeValue(rigthEntityTable), context.EscapeValue(rigthEntityProperty),
+                                 CompareOperatorService.Instance.GetSqlOperator(Right, Operator));
         }
 
         #endregion
