@@ -29,6 +29,7 @@ namespace Backend.Tests
 
             var orders = database.Tables.Single(t => t.Name == "orders");
             Assert.Equal(new[] { "Id", "CustomerId", "Total" }, orders.Columns.Select(c => c.ColumnName));
+            Assert.Equal(new[] { "Id" }, orders.PrimaryKeys.Select(k => k.ColumnName));
             var foreignKey = orders.ForeignKeys.Single();
             Assert.Equal(new[] { "customers", "Id", "orders", "CustomerId" },
                          new[] { foreignKey.PrimaryKeyTableName, foreignKey.PrimaryKeyColumnName, foreignKey.ForeignKeyTableName, foreignKey.ForeignKeyColumnName });

@@ -163,7 +163,7 @@ namespace Example
                 return CUSTOMERID_PROPERTY;
             }
         }
-        [Elvono.Persistence.Database.Entities.ColumnAttribute(Name="CustomerId", IsPrimaryKey=true, IsForeignKey=true, IsNullable=false, Size=11, Ordinal=2, IsAutoIncrement=false, Storage="_CustomerId")]
+        [Elvono.Persistence.Database.Entities.ColumnAttribute(Name="CustomerId", IsPrimaryKey=false, IsForeignKey=true, IsNullable=false, Size=11, Ordinal=2, IsAutoIncrement=false, Storage="_CustomerId")]
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public virtual int CustomerId
         {

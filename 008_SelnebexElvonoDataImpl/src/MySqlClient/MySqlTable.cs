@@ -69,8 +69,9 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
           }
         }
       }
-      catch
+      catch (Exception ex)
       {
+        LOGGER.Error(ex.Message, ex);
         referenceKeys.Clear();
       }
       return referenceKeys;
@@ -112,8 +113,9 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
           }
         }
       }
-      catch
+      catch (Exception ex)
       {
+        LOGGER.Error(ex.Message, ex);
         foreignKeys.Clear();
       }
       return foreignKeys;
@@ -123,7 +125,7 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
     {
       List<IPrimaryKey> primaryKeys = new List<IPrimaryKey>();
 
-      var query = "SELECT TABLE_NAME table_name, COLUMN_NAME column_name FROM information_schema.KEY_COLUMN_USAGE WHERE CONSTRAINT_SCHEMA = @constraintSchema AND TABLE_NAME = @tableName";
+      var query = "SELECT TABLE_NAME table_name, COLUMN_NAME column_name FROM information_schema.KEY_COLUMN_USAGE WHERE CONSTRAINT_SCHEMA = @constraintSchema AND TABLE_NAME = @tableName AND CONSTRAINT_NAME = 'PRIMARY'";
       IDbCommand command = CommandFactory.Create(query, connection);
       command.CommandType = CommandType.Text;
       AddParameter(command, "@constraintSchema", ((MySql.Data.MySqlClient.MySqlConnection)connection).Database);

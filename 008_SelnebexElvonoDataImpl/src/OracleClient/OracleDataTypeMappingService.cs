@@ -43,7 +43,7 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
         case "VARCHAR":
           return typeof(string);
         case "VARCHAR2":
-          return typeof(object);
+          return typeof(string);
         case "NVARCHAR2":
           return typeof(string);
       }

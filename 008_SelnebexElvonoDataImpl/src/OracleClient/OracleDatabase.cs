@@ -81,6 +81,7 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
       catch (Exception)
       {
         tableNames.Clear();
+        throw;
       }
       finally
       {

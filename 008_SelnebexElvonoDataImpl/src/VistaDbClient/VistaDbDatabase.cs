@@ -42,6 +42,7 @@ namespace Selnebex.Elvono.Data.Impl.VistaDbClient
             catch (Exception x)
             {
                 LOGGER.Error(x.Message, x);
+                throw;
             }
             finally
             {
