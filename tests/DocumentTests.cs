@@ -42,6 +42,9 @@ namespace Backend.Tests
             Assert.False(document.IsConnectionKeyEmpty());
             Assert.Equal("MySqlClient", document.Type);
             Assert.Equal(MariaDb.ConnectionString, document.ConnectionString);
+            document.ConnectionKey = "Archive";
+            Assert.Equal("SQLiteClient", document.Type);
+            Assert.Equal("Data Source=archive.db", document.ConnectionString);
             Assert.True(factory.Create(WriteMapping("ConnectionKey=\"\"")).IsConnectionKeyEmpty());
             Assert.True(factory.Create(WriteMapping("ConnectionKey=\"$ConnectionKey$\"")).IsConnectionKeyEmpty());
             Assert.Throws<XmlException>(() => factory.Create(WriteMapping("")));
@@ -62,6 +65,14 @@ namespace Backend.Tests
             Assert.Equal("customers", document.Tables["orders"].ForeignKeys.Single().PrimaryKeyTableName);
             Assert.Equal(new[] { "id", "total" }, document.Views["big_orders"].Columns.Select(c => c.Id));
             Assert.True(document.HasChanged);
+
+            // A nullable generate type reads back as it was set.
+            IColumnNode city = customers.Columns["city"];
+            city.GenerateType = typeof(int?);
+            Assert.Equal(typeof(int?), city.GenerateType);
+            IParameterNode parameter = document.CreateOrUpdateStoredProcedure(new GenerationTests.OrdersOfCustomer()).Parameters.Single();
+            parameter.GenerateType = typeof(int?);
+            Assert.Equal(typeof(int?), parameter.GenerateType);
 
             customers.Columns["name"].GenerateName = "FullName";
             MariaDb.Execute("ALTER TABLE customers DROP COLUMN City");

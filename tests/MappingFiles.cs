@@ -17,7 +17,8 @@ namespace Backend.Tests
             string directory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Selnebex", "Elvono", "Settings");
             Directory.CreateDirectory(directory);
             File.WriteAllText(Path.Combine(directory, "ConnectionSettings.xml"),
-                "<configuration><entry id=\"Elvono\" type=\"MySqlClient\" connectionString=\"" + MariaDb.ConnectionString + "\" /></configuration>");
+                "<configuration><entry id=\"Elvono\" type=\"MySqlClient\" connectionString=\"" + MariaDb.ConnectionString + "\" />" +
+                "<entry id=\"Archive\" type=\"SQLiteClient\" connectionString=\"Data Source=archive.db\" /></configuration>");
         }
 
         /// <summary>

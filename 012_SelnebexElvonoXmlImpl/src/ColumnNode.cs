@@ -417,7 +417,8 @@ namespace Selnebex.Elvono.Xml.Impl
             get
             {
                 var val = GetOrCreateAttribute("GenerateType").Value;
-                return Type.GetType(val);
+                // The setter stores a nullable type without its arity marker; it is put back to look the type up.
+                return Type.GetType(val.Replace("System.Nullable[", "System.Nullable`1["));
             }
             set
             {

@@ -78,6 +78,8 @@ namespace Selnebex.Elvono.Xml.Impl
             {
                 if (_connectionSettings == null)
                     _connectionSettings = GetConnectionSettings(ConnectionKey);
+                if (_connectionSettings == null)
+                    throw new InvalidOperationException(string.Format("The connection key '{0}' is not in the connection settings", ConnectionKey));
                 return _connectionSettings;
             }
         }
@@ -90,6 +92,7 @@ namespace Selnebex.Elvono.Xml.Impl
                 if (string.IsNullOrEmpty(value))
                     throw new ArgumentException("ConnectionKey is null or empty");
                 GetOrCreateAttribute(CONNECTION_KEY).Value = value;
+                _connectionSettings = null;
             }
         }
 
@@ -143,7 +146,7 @@ namespace Selnebex.Elvono.Xml.Impl
             get
             {
                 bool value;
-                if (!Boolean.TryParse(GetOrCreateAttribute("IgnoreTables").Value, out value))
+                if (!Boolean.TryParse(XmlDocument.DocumentElement.GetAttribute("IgnoreTables"), out value))
                     return false;
                 return value;
             }
@@ -158,7 +161,7 @@ namespace Selnebex.Elvono.Xml.Impl
             get
             {
                 bool value;
-                if (!Boolean.TryParse(GetOrCreateAttribute("IgnoreStoredProcedures").Value, out value))
+                if (!Boolean.TryParse(XmlDocument.DocumentElement.GetAttribute("IgnoreStoredProcedures"), out value))
                     return false;
                 return value;
             }
@@ -173,7 +176,7 @@ namespace Selnebex.Elvono.Xml.Impl
             get
             {
                 bool value;
-                if (!Boolean.TryParse(GetOrCreateAttribute("IgnoreViews").Value, out value))
+                if (!Boolean.TryParse(XmlDocument.DocumentElement.GetAttribute("IgnoreViews"), out value))
                     return false;
                 return value;
             }

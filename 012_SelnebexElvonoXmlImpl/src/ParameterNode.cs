@@ -90,7 +90,7 @@ namespace Selnebex.Elvono.Xml.Impl
 
         public Type GenerateType
         {
-            get { return Type.GetType(GetOrCreateAttribute("GenerateType").Value); }
+            get { return Type.GetType(GetOrCreateAttribute("GenerateType").Value.Replace("System.Nullable[", "System.Nullable`1[")); }
             set
             {
                 string typeString = value.ToString();
