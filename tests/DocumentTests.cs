@@ -2,8 +2,11 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using Microsoft.VisualStudio.Shell.Interop;
+using Selnebex.Elvono.Client.WpfWindowPresenter;
 using Selnebex.Elvono.Data;
 using Selnebex.Elvono.Service;
+using Selnebex.Elvono.VsPackage;
 using Selnebex.Elvono.Xml;
 using Xunit;
 
@@ -86,6 +89,31 @@ namespace Backend.Tests
             IDocument reopened = IocService.GetObject<IDocumentFactory>().Create(path);
             Assert.Equal(document.Tables.Select(t => t.Id), reopened.Tables.Select(t => t.Id));
             Assert.Equal(new[] { "Id", "FullName" }, reopened.Tables["customers"].Columns.Select(c => c.GenerateName));
+        }
+
+        class Presenter : IWpfWindowPresenter
+        {
+            public string SavedTo;
+            public void LoadFile(string fileName) { }
+            public void SaveFile(string filename) { SavedTo = filename; }
+            public void Undo() { }
+            public bool HasFileObjectChanged { get { return true; } }
+        }
+
+        [Fact]
+        public void TheEditorPaneSavesToItsFileAfterARename()
+        {
+            var presenter = new Presenter();
+            IVsPersistDocData pane = new ElvonoEditorPane(new ElvonoFilePackage(), presenter);
+            string moniker;
+            int cancelled;
+
+            pane.LoadDocData("/tmp/Old.elvono");
+            pane.RenameDocData(0, null, 0, "/tmp/New.elvono");
+            pane.SaveDocData(VSSAVEFLAGS.VSSAVE_Save, out moniker, out cancelled);
+
+            Assert.Equal("/tmp/New.elvono", presenter.SavedTo);
+            Assert.Equal("/tmp/New.elvono", moniker);
         }
     }
 }

@@ -3,8 +3,9 @@
  * acts as the document data object, so the shell's load, dirty-check and save calls all go to that
  * presenter. The factory creates one pane per opened file and passes in the owning package and a
  * presenter. The shell then calls LoadDocData with the file path, and the pane keeps that path so
- * SaveDocData writes back to the same file. The remaining persistence callbacks report success
- * without doing anything.
+ * SaveDocData writes back to the same file; Save As and Save Copy As ask for a new file, and
+ * RenameDocData follows the file when it is renamed or moved. The remaining persistence callbacks
+ * report success without doing anything.
  */
 using System;
 using System.Diagnostics;
@@ -29,8 +30,8 @@ namespace Selnebex.Elvono.VsPackage
         private readonly IWpfWindowPresenter _wpfWindowPresenter;
 
         /// <summary>
-        /// Set only in LoadDocData and read by SaveDocData, so it stays null until the shell has
-        /// loaded a document into this pane.
+        /// Set in LoadDocData, by Save As and by RenameDocData, and read by SaveDocData, so it stays
+        /// null until the shell has loaded a document into this pane.
         /// </summary>
         private string _xmlDocumentStoragePath;
 
@@ -105,11 +106,29 @@ namespace Selnebex.Elvono.VsPackage
 
         int IVsPersistDocData.SaveDocData(VSSAVEFLAGS dwSave, out string pbstrMkDocumentNew, out int pfSaveCanceled)
         {
-            // Saves to the path captured in LoadDocData whatever the save flags request; the
-            // moniker is returned unchanged and the save is never reported as cancelled.
-            WpfWindowPresenter.SaveFile(XmlDocumentStoragePath);
-            pbstrMkDocumentNew = XmlDocumentStoragePath;
+            // Save As and Save Copy As write to a file the user picks; only Save As moves the pane
+            // to it. Cancelling the dialog cancels the save.
+            string path = XmlDocumentStoragePath;
+            pbstrMkDocumentNew = null;
             pfSaveCanceled = 0;
+            if (dwSave == VSSAVEFLAGS.VSSAVE_SaveAs || dwSave == VSSAVEFLAGS.VSSAVE_SaveCopyAs)
+            {
+                using (var dialog = new System.Windows.Forms.SaveFileDialog { FileName = path })
+                {
+                    if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    {
+                        pfSaveCanceled = 1;
+                        return VSConstants.S_OK;
+                    }
+                    path = dialog.FileName;
+                }
+            }
+            WpfWindowPresenter.SaveFile(path);
+            if (dwSave != VSSAVEFLAGS.VSSAVE_SaveCopyAs)
+            {
+                XmlDocumentStoragePath = path;
+            }
+            pbstrMkDocumentNew = path;
             return VSConstants.S_OK;
         }
 
@@ -125,6 +144,7 @@ namespace Selnebex.Elvono.VsPackage
 
         int IVsPersistDocData.RenameDocData(uint grfAttribs, IVsHierarchy pHierNew, uint itemidNew, string pszMkDocumentNew)
         {
+            XmlDocumentStoragePath = pszMkDocumentNew;
             return VSConstants.S_OK;
         }
 
@@ -136,7 +156,7 @@ namespace Selnebex.Elvono.VsPackage
 
         int IVsPersistDocData.ReloadDocData(uint grfFlags)
         {
-            Debugger.Break();
+            if (Debugger.IsAttached) Debugger.Break();
             return VSConstants.E_NOTIMPL;
         }
     }

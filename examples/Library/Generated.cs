@@ -15,6 +15,8 @@ namespace Example
     [Elvono.Persistence.Database.Entities.TableAttribute(Name="customers", Schema="")]
     public partial class customers : Elvono.Persistence.Database.Entities.Entity
     {
+        private static Elvono.Persistence.Entities.IEntityValueAssignProvider entityvalueassignprovider = new Elvono.Persistence.Database.Entities.EntityValueAssignProvider(typeof(customers));
+        private static Elvono.Persistence.Database.Entities.EntityMetaData entitymetadata = new Elvono.Persistence.Database.Entities.EntityMetaData(typeof(customers));
         private const string ID_PROPERTY = "Id";
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -116,6 +118,8 @@ namespace Example
     [Elvono.Persistence.Database.Entities.TableAttribute(Name="orders", Schema="")]
     public partial class orders : Elvono.Persistence.Database.Entities.Entity
     {
+        private static Elvono.Persistence.Entities.IEntityValueAssignProvider entityvalueassignprovider = new Elvono.Persistence.Database.Entities.EntityValueAssignProvider(typeof(orders));
+        private static Elvono.Persistence.Database.Entities.EntityMetaData entitymetadata = new Elvono.Persistence.Database.Entities.EntityMetaData(typeof(orders));
         private const string ID_PROPERTY = "Id";
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]

@@ -66,6 +66,7 @@ namespace  Selnebex.Elvono.VsPackage.CodeGenerators
             // QueryInterface leaves the out pointer zero when the site lacks riid, which the next
             // check turns into E_NOINTERFACE.
             Marshal.QueryInterface(pUnknownPointer, ref riid, out intPointer);
+            Marshal.Release(pUnknownPointer);
             if (intPointer == IntPtr.Zero)
             {
                 throw new COMException("site does not support requested interface", VSConstants.E_NOINTERFACE);

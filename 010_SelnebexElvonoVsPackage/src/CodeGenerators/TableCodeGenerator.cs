@@ -103,6 +103,8 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
         var valueAssignerField = GetDataObjectValueAssignerProviderField(classNode.Name);
 
         var persistenceMetaDataField = GetDataObjectMetaDataField(classNode.Name);
+        classNode.Members.Add(valueAssignerField);
+        classNode.Members.Add(persistenceMetaDataField);
 
         classNode.CustomAttributes.Add(new CodeAttributeDeclaration(new CodeTypeReference(typeof(SerializableAttribute))));
         classNode.CustomAttributes.Add(PersistenceAttributeFactory.CreateTable(tableNode.TableName, tableNode.TableSchema));

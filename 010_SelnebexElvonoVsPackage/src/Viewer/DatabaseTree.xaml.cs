@@ -88,17 +88,18 @@ namespace Selnebex.Elvono.VsPackage.Viewer
                 // Cancelling the dialog returns early, leaving the tree empty.
                 if (this.Document.IsConnectionKeyEmpty())
                 {
-                    var dialog = new ConnectionKeySelectorDialog(new ConnectionSettingsProvider());
-
-                    var result = dialog.ShowDialog();
-                    if (result == System.Windows.Forms.DialogResult.OK)
+                    using (var dialog = new ConnectionKeySelectorDialog(new ConnectionSettingsProvider()))
                     {
+                        var result = dialog.ShowDialog();
+                        if (result == System.Windows.Forms.DialogResult.OK)
+                        {
 
-                        this.Document.ConnectionKey = dialog.GetSelectedConnectionKey();
-                    }
-                    else
-                    {
-                        return;
+                            this.Document.ConnectionKey = dialog.GetSelectedConnectionKey();
+                        }
+                        else
+                        {
+                            return;
+                        }
                     }
                 }
 
@@ -113,22 +114,22 @@ namespace Selnebex.Elvono.VsPackage.Viewer
             catch (XmlException ex)
             {
                 // Specific exceptions are caught before the general one so XML and SQL errors get
-                // their own titles. Each handler then signals a debugger breakpoint.
+                // their own titles. Each handler then breaks into a debugger, if one is attached.
                 MessageBox.Show(ex.Message, "Elvono File Error", MessageBoxButton.OK,
                                 MessageBoxImage.Hand);
-                Debugger.Break();
+                if (Debugger.IsAttached) Debugger.Break();
             }
 
             catch (SqlException ex)
             {
                 MessageBox.Show(ex.Message, ex.GetType().Name, MessageBoxButton.OK, MessageBoxImage.Hand,
                                 MessageBoxResult.OK);
-                Debugger.Break();
+                if (Debugger.IsAttached) Debugger.Break();
             }
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message, "Unhandled Exception", MessageBoxButton.OK, MessageBoxImage.Hand);
-                Debugger.Break();
+                if (Debugger.IsAttached) Debugger.Break();
             }
         }
 
