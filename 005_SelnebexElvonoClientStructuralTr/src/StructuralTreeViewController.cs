@@ -5,7 +5,7 @@
  * stored procedures and views in turn (each skipped if the document ignores it), it adds missing
  * document nodes, drops nodes with no database match and builds that branch. GetTreeViewItem
  * creates every item, sets its state from the node's Generate flag and subscribes to node changes,
- * so the selected item's text and state follow edits.
+ * so each item's text and state follow edits of its node.
  */
 using Selnebex.Elvono.Client.StructuralTree;
 using Selnebex.Elvono.Data;
@@ -74,8 +74,10 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
 
         private void AssignNodes()
         {
-            // The document and the database are reset before either is read, on every load.
+            // The document and the database are reset before either is read, and the items of an
+            // earlier load are removed, on every load.
             Reset();
+            TreeView.Items.Clear();
 
             // The connection root reuses the view icons for both its states.
             BitmapSource connectionNormal = BitmapSourceService.GetBitmapSource(Resources.views_16_normal);
@@ -416,8 +418,7 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
         /// <summary>
         /// Every item starts as Normal. Only a tag that is both IGenerateable and IClass can become
         /// Unchecked, which happens when its Generate flag is false. Any IGenerateable tag gets
-        /// this controller's handler, so each item created for the same node, including items from
-        /// later reloads, adds one more subscription.
+        /// this controller's handler for the item created here.
         /// </summary>
         private StructuralTreeItem GetTreeViewItem(string displayText, object tag, BitmapSource normal, BitmapSource dis)
         {
@@ -434,23 +435,22 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
                     // item, and one with Generate set to true yields a Normal item.
                     state = classNode.Generate ? StructuralTreeItemState.Normal : StructuralTreeItemState.Unchecked;
                 }
-                modelNode.PropertyChanged += GenerateableClassNode_PropertyChanged;
             }
 
             StructuralTreeItem item = new StructuralTreeItem(displayText, tag, normal, dis, state);
+            if (modelNode != null)
+                modelNode.PropertyChanged += (sender, e) => GenerateableClassNode_PropertyChanged(item, e);
 
             return item;
         }
 
         /// <summary>
-        /// Acts on the tree's selected item and reads values from that item's tag, not from sender.
+        /// Acts on the item of the node that changed and reads values from that item's tag.
         /// A GenerateName change copies the tag's GenerateName into the item's DisplayText. A
         /// Generate change sets the state to Normal or Unchecked. Other property names are ignored.
-        /// The selected item is cast directly, so it must be a StructuralTreeItem.
         /// </summary>
-        void GenerateableClassNode_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        void GenerateableClassNode_PropertyChanged(StructuralTreeItem item, PropertyChangedEventArgs e)
         {
-            StructuralTreeItem item = (StructuralTreeItem)TreeView.SelectedItem;
             switch (e.PropertyName)
             {
                 case "GenerateName":
