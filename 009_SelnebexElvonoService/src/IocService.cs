@@ -42,6 +42,8 @@ namespace Selnebex.Elvono.Service
 
         public static T GetObject<T>(string name) where T : class
         {
+            if (ApplicationContext == null)
+                throw new InvalidOperationException("The objects of Spring.Elvono.Data.xml could not be loaded");
             object o = ApplicationContext.GetObject(name);
             T serviceObject = o as T;
 
