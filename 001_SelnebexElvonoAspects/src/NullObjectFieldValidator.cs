@@ -10,7 +10,7 @@ namespace Selnebex.Elvono.Aspects
         public override void OnSetValue(FieldAccessEventArgs eventArgs)
         {
             if(eventArgs.ExposedFieldValue == null
-                && !eventArgs.DeclaringType.IsValueType)
+                && !eventArgs.FieldInfo.FieldType.IsValueType)
             {
                 throw new ArgumentNullException(eventArgs.FieldInfo.Name);
             }

@@ -23,11 +23,6 @@ namespace PostSharp.Laos
 
         public FieldInfo FieldInfo { get; private set; }
 
-        public Type DeclaringType
-        {
-            get { return FieldInfo.DeclaringType; }
-        }
-
         public object ExposedFieldValue { get; set; }
     }
 }
