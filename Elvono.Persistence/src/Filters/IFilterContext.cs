@@ -16,6 +16,6 @@ namespace Elvono.Persistence.Filters
 
         void AddEntityFilterType(Type entityType);
 
-        string GetQueryParameterName(string p);
+        string GetQueryParameterName(string parameterName);
     }
 }

@@ -14,8 +14,7 @@ namespace Elvono.Persistence.Entities
             get
             {
                 this.RaiseExceptionIfNecessary();
-                var result = (T)this.UserState;
-                return result;
+                return (T)this.UserState;
             }
         }
 
