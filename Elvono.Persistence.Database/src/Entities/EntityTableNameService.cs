@@ -15,17 +15,13 @@ namespace Elvono.Persistence.Database.Entities
         /// <param name="dataObjectType">Type of the data object.</param>
         public string GetTableName(Type dataObjectType)
         {
-            string tableName;
             if (Attribute.IsDefined(dataObjectType, typeof(TableAttribute)))
             {
-                TableAttribute attribute;
                 //Kolekcja atrybutów relacyjnych przypisanych do modelu obiektów
                 object[] attributes = dataObjectType.GetCustomAttributes(typeof(TableAttribute), false);
                 foreach (object untypedAttribute in attributes)
                 {
-                    attribute = (TableAttribute) untypedAttribute;
-                    tableName = attribute.Name;
-                    return tableName;
+                    return ((TableAttribute) untypedAttribute).Name;
                 }
             }
             return null;
@@ -37,17 +33,13 @@ namespace Elvono.Persistence.Database.Entities
         /// <param name="dataObjectType">Type of the data object.</param>
         public string GetTableSchemaName(Type dataObjectType)
         {
-            string schemaName;
             if (Attribute.IsDefined(dataObjectType, typeof(TableAttribute)))
             {
-                TableAttribute attribute;
                 //Kolekcja atrybutów relacyjnych przypisanych do modelu obiektów
                 object[] attributes = dataObjectType.GetCustomAttributes(typeof(TableAttribute), false);
                 foreach (object untypedAttribute in attributes)
                 {
-                    attribute = (TableAttribute) untypedAttribute;
-                    schemaName = attribute.Schema;
-                    return schemaName;
+                    return ((TableAttribute) untypedAttribute).Schema;
                 }
             }
             return null;

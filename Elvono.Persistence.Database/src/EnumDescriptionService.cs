@@ -17,12 +17,12 @@ namespace Elvono.Persistence.Database
                 throw new ArgumentNullException("value");
             }
 
-            string str2 = value.ToString();
-            FieldInfo field = value.GetType().GetField(str2);
+            string name = value.ToString();
+            FieldInfo field = value.GetType().GetField(name);
             object[] customAttributes = field.GetCustomAttributes(typeof(EnumDescriptionAttribute), true);
             if ((customAttributes == null) || (customAttributes.Length <= 0))
             {
-                return str2;
+                return name;
             }
             return ((EnumDescriptionAttribute)customAttributes[0]).Description;
         }

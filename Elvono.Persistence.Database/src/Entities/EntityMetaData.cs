@@ -59,8 +59,7 @@ namespace Elvono.Persistence.Database.Entities
                     object[] attributes = EntityType.GetCustomAttributes(typeof(TableAttribute), false);
                     foreach (object untypedAttribute in attributes)
                     {
-                        TableAttribute attribute = (TableAttribute) untypedAttribute;
-                        _table = attribute;
+                        _table = (TableAttribute) untypedAttribute;
                         break;
                     }
                 }

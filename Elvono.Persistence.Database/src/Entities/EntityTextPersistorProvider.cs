@@ -19,13 +19,11 @@ namespace Elvono.Persistence.Database.Entities
 
         private const string INSERT_STATEMENT = "INSERT INTO {0} ({1}) VALUES ({2})";
 
-        private const string PARAM_0_1 = "{0}param_{1}";
-
-        private const string PARAM_0_1_2 = "{0}{1}param_{2}";
+        private const string SEPARATED_PARAMETER_NAME = "{0}{1}param_{2}";
 
         private const string PARAMETER_NAME = "{0}param_{1}";
 
-        private const string KEY_PARAM_0_1 = "{0}keyparam_{1}";
+        private const string KEY_PARAMETER_NAME = "{0}keyparam_{1}";
 
         private const string UPDATE_STATEMENT = "UPDATE {0} SET {1} WHERE {2}";
 
@@ -160,7 +158,7 @@ namespace Elvono.Persistence.Database.Entities
                         FieldInfo fieldInfo = EntityValueAssignProvider.GetStorageField(type, column.Storage);
                         object value = fieldInfo.GetValue(entity);
                         IParameter parameter = command.CreateParameter();
-                        parameter.ParameterName = string.Format(PARAM_0_1, QueryEscapeProvider.ParameterEscape, index++);
+                        parameter.ParameterName = string.Format(PARAMETER_NAME, QueryEscapeProvider.ParameterEscape, index++);
                         parameter.Value = value ?? DBNull.Value;
                         command.AddParameter(parameter);
                         Parameter adoNetParameter = parameter as Parameter;
@@ -207,7 +205,7 @@ namespace Elvono.Persistence.Database.Entities
                         FieldInfo fieldInfo = EntityValueAssignProvider.GetStorageField(type, column.Storage);
                         object value = fieldInfo.GetValue(entity);
                         IParameter parameter = command.CreateParameter();
-                        parameter.ParameterName = string.Format(PARAM_0_1, QueryEscapeProvider.ParameterEscape, index++);
+                        parameter.ParameterName = string.Format(PARAMETER_NAME, QueryEscapeProvider.ParameterEscape, index++);
                         parameter.Value = value ?? DBNull.Value;
                         command.AddParameter(parameter);
                         Parameter adoNetParameter = parameter as Parameter;
@@ -228,7 +226,7 @@ namespace Elvono.Persistence.Database.Entities
                     FieldInfo fieldInfo = EntityValueAssignProvider.GetStorageField(type, column.Storage);
                     object value = fieldInfo.GetValue(entity);
                     IParameter parameter = command.CreateParameter();
-                    parameter.ParameterName = string.Format(KEY_PARAM_0_1, QueryEscapeProvider.ParameterEscape, index++);
+                    parameter.ParameterName = string.Format(KEY_PARAMETER_NAME, QueryEscapeProvider.ParameterEscape, index++);
                     parameter.Value = value ?? DBNull.Value;
                     command.AddParameter(parameter);
                     Parameter adoNetParameter = parameter as Parameter;
@@ -267,7 +265,7 @@ namespace Elvono.Persistence.Database.Entities
                     FieldInfo fieldInfo = EntityValueAssignProvider.GetStorageField(type, column.Storage);
                     object value = fieldInfo.GetValue(entity);
                     IParameter parameter = command.CreateParameter();
-                    parameter.ParameterName = string.Format(KEY_PARAM_0_1, QueryEscapeProvider.ParameterEscape, index++);
+                    parameter.ParameterName = string.Format(KEY_PARAMETER_NAME, QueryEscapeProvider.ParameterEscape, index++);
                     parameter.Value = value ?? DBNull.Value;
                     command.AddParameter(parameter);
                     Parameter adoNetParameter = parameter as Parameter;
@@ -298,7 +296,7 @@ namespace Elvono.Persistence.Database.Entities
                 if (!column.IsAutoIncrement)
                 {
                     string key = string.Format("{0}{1}", separator, queryEscapeService.EscapeValue(column.Name, queryEscapeProvider));
-                    string value = isParameterNameRequired ? string.Format(PARAM_0_1_2, separator, queryEscapeProvider.ParameterEscape, parameterSuffix++) : string.Format("{0}{1}", separator, queryEscapeProvider.ParameterEscape);
+                    string value = isParameterNameRequired ? string.Format(SEPARATED_PARAMETER_NAME, separator, queryEscapeProvider.ParameterEscape, parameterSuffix++) : string.Format("{0}{1}", separator, queryEscapeProvider.ParameterEscape);
                     KeyValuePair<string, string> keyValuePair = new KeyValuePair<string, string>(key, value);
                     columns.Add(keyValuePair);
                 }

@@ -66,8 +66,7 @@ namespace Elvono.Persistence.Database.Entities
             // that inserts and becomes Unchanged returns to Created if the transaction later rolls
             // back.
             EntityState currentObjectState = entity.State;
-            QueryEscapeProviderFactory q = new QueryEscapeProviderFactory();
-            IQueryEscapeProvider queryEscapeProvider = q.Create(transaction.Connection);
+            IQueryEscapeProvider queryEscapeProvider = new QueryEscapeProviderFactory().Create(transaction.Connection);
             // Any other state falls through, registers no rollback handler and returns 0.
             switch (entity.State)
             {

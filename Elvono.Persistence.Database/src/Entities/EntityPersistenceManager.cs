@@ -265,7 +265,7 @@ namespace Elvono.Persistence.Database.Entities
         private void ExecuteAsync(object asyncOperationExceptionHandleContainer)
         {
             {
-                var container = ((AsyncOperationExceptionHandleContainer)asyncOperationExceptionHandleContainer);
+                var container = (AsyncOperationExceptionHandleContainer)asyncOperationExceptionHandleContainer;
                 try
                 {
                     bool result = Persist(container.ExceptionHandleType);

@@ -121,8 +121,8 @@ namespace Elvono.Persistence.Database.Filters
             string leftEntityTable = TableNameService.GetTableName(Left.EntityType);
             string leftEntityProperty = ColumnNameService.GetColumnName(Left.EntityType, Left.EntityPropertyName);
 
-            string rigthEntityTable = TableNameService.GetTableName(Right.EntityType);
-            string rigthEntityProperty = ColumnNameService.GetColumnName(Right.EntityType, Right.EntityPropertyName);
+            string rightEntityTable = TableNameService.GetTableName(Right.EntityType);
+            string rightEntityProperty = ColumnNameService.GetColumnName(Right.EntityType, Right.EntityPropertyName);
 
             if(!context.ContainsEntityFilterType(Left.EntityType))
             {
@@ -137,7 +137,7 @@ namespace Elvono.Persistence.Database.Filters
             // The right side is a column, never null, so Equal and NotEqual compare rather than test for NULL.
             return string.Format("({0}.{1}{4}{2}.{3})",
                                  context.EscapeValue(leftEntityTable), context.EscapeValue(leftEntityProperty),
-                                 context.EscapeValue(rigthEntityTable), context.EscapeValue(rigthEntityProperty),
+                                 context.EscapeValue(rightEntityTable), context.EscapeValue(rightEntityProperty),
                                  CompareOperatorService.Instance.GetSqlOperator(Right, Operator));
         }
 
