@@ -32,10 +32,10 @@ namespace Selnebex.Elvono.Client.Database.Impl {
 
     void SetControlBindings() {
 
-      Binding editBinding = GetNewTableNodeBinding( "GenerateName" );
+      Binding editBinding = GetNewNodeBinding( "GenerateName" );
       BindingOperations.SetBinding( txtTableName, TextBox.TextProperty, editBinding );
 
-      editBinding = GetNewTableNodeBinding( "Generate" );
+      editBinding = GetNewNodeBinding( "Generate" );
       BindingOperations.SetBinding( chkGenerate, ToggleButton.IsCheckedProperty, editBinding );
 
       try {
@@ -68,7 +68,7 @@ namespace Selnebex.Elvono.Client.Database.Impl {
     }
 
 
-    Binding GetNewTableNodeBinding( string propertyName ) {
+    Binding GetNewNodeBinding( string propertyName ) {
       var binding = new Binding( propertyName ) {
         Source = Node,
         UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged

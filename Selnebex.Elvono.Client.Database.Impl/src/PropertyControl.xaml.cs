@@ -28,7 +28,7 @@ namespace Selnebex.Elvono.Client.Database.Impl {
 
     void SetControlBindings() {
 
-      Binding nameBinding = GetNewColumnNodeBinding( "GenerateName" );
+      Binding nameBinding = GetNewPropertyNodeBinding( "GenerateName" );
       BindingOperations.SetBinding( txtColumnName, TextBox.TextProperty, nameBinding );
 
       var memberAttribute = MemberAttributes.Public;
@@ -66,7 +66,7 @@ namespace Selnebex.Elvono.Client.Database.Impl {
     }
 
 
-    Binding GetNewColumnNodeBinding( string propertyName ) {
+    Binding GetNewPropertyNodeBinding( string propertyName ) {
       var binding = new Binding( propertyName ) {
         Source = PropertyNode,
         UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged
