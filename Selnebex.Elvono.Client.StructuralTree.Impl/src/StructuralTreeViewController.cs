@@ -81,11 +81,11 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
 
             // The connection root reuses the view icons for both its states.
             BitmapSource connectionNormal = BitmapSourceService.GetBitmapSource(Resources.views_16_normal);
-            BitmapSource connectionDis = BitmapSourceService.GetBitmapSource(Resources.views_16_dis);
+            BitmapSource connectionDisabled = BitmapSourceService.GetBitmapSource(Resources.views_16_dis);
 
             // The root item is tagged with the document itself, so its state and property
             // subscription depend on which interfaces the document implements.
-            StructuralTreeItem connectionItem = GetTreeViewItem(Document.ConnectionKey, Document, connectionNormal, connectionDis);
+            StructuralTreeItem connectionItem = GetTreeViewItem(Document.ConnectionKey, Document, connectionNormal, connectionDisabled);
             TreeView.Items.Add(connectionItem);
             // The connection root becomes the initial selection after each load.
             connectionItem.IsSelected = true;
@@ -208,17 +208,17 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
         {
             #region icons
 
-            BitmapSource table16_normal = BitmapSourceService.GetBitmapSource(Resources.table_16_normal);
-            BitmapSource table16_dis = BitmapSourceService.GetBitmapSource(Resources.table_16_dis);
+            BitmapSource tableNormal = BitmapSourceService.GetBitmapSource(Resources.table_16_normal);
+            BitmapSource tableDisabled = BitmapSourceService.GetBitmapSource(Resources.table_16_dis);
 
-            BitmapSource column16_normal = BitmapSourceService.GetBitmapSource(Resources.column_16_normal);
-            BitmapSource column16_dis = BitmapSourceService.GetBitmapSource(Resources.column_16_dis);
+            BitmapSource columnNormal = BitmapSourceService.GetBitmapSource(Resources.column_16_normal);
+            BitmapSource columnDisabled = BitmapSourceService.GetBitmapSource(Resources.column_16_dis);
 
-            BitmapSource primary_key_normal = BitmapSourceService.GetBitmapSource(Resources.primary_key_16_normal);
-            BitmapSource primary_key_dis = BitmapSourceService.GetBitmapSource(Resources.primary_key_16_dis);
+            BitmapSource primaryKeyNormal = BitmapSourceService.GetBitmapSource(Resources.primary_key_16_normal);
+            BitmapSource primaryKeyDisabled = BitmapSourceService.GetBitmapSource(Resources.primary_key_16_dis);
 
-            BitmapSource foreign_key_16_normal = BitmapSourceService.GetBitmapSource(Resources.foreign_key_16_normal);
-            BitmapSource foreign_key_16_dis = BitmapSourceService.GetBitmapSource(Resources.foreign_key_16_dis);
+            BitmapSource foreignKeyNormal = BitmapSourceService.GetBitmapSource(Resources.foreign_key_16_normal);
+            BitmapSource foreignKeyDisabled = BitmapSourceService.GetBitmapSource(Resources.foreign_key_16_dis);
 
             #endregion
 
@@ -239,7 +239,7 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
             // A header titled Tables that is already among the root's children is reused and
             // emptied. Otherwise a new header is created, tagged with the table collection and
             // using the normal icon for both states.
-            TreeViewItem tablesTreeViewItem = FindTreeViewItemByDisplayText(databaseItem, itemTextTables) ?? GetTreeViewItem(itemTextTables, tables, table16_normal, table16_normal);
+            TreeViewItem tablesTreeViewItem = FindTreeViewItemByDisplayText(databaseItem, itemTextTables) ?? GetTreeViewItem(itemTextTables, tables, tableNormal, tableNormal);
 
             tablesTreeViewItem.Items.Clear();
             databaseItem.Items.Add(tablesTreeViewItem);
@@ -247,7 +247,7 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
             foreach (ITableNode tableNode in tables)
             {
 
-                TreeViewItem tableTreeViewItem = GetTreeViewItem(tableNode.GenerateName, tableNode, table16_normal, table16_dis);
+                TreeViewItem tableTreeViewItem = GetTreeViewItem(tableNode.GenerateName, tableNode, tableNormal, tableDisabled);
                 tablesTreeViewItem.Items.Add(tableTreeViewItem);
 
                 #region === COLUMNS ===
@@ -255,12 +255,12 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
                 // The Columns header is tagged with the column collection. Each column below it is
                 // tagged with its own column node, so that node's Generate flag can drive the
                 // column's state.
-                TreeViewItem columnsTreeViewItem = GetTreeViewItem(itemTextColumns, tableNode.Columns, column16_normal, column16_normal);
+                TreeViewItem columnsTreeViewItem = GetTreeViewItem(itemTextColumns, tableNode.Columns, columnNormal, columnNormal);
                 tableTreeViewItem.Items.Add(columnsTreeViewItem);
 
                 foreach (IColumnNode columnNode in tableNode.Columns)
                 {
-                    TreeViewItem columnTreeViewItem = GetTreeViewItem(columnNode.GenerateName, columnNode, column16_normal, column16_dis);
+                    TreeViewItem columnTreeViewItem = GetTreeViewItem(columnNode.GenerateName, columnNode, columnNormal, columnDisabled);
                     columnsTreeViewItem.Items.Add(columnTreeViewItem);
                 }
 
@@ -270,7 +270,7 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
 
                 // Key headers carry a null tag, so they always stay Normal and never subscribe to
                 // property changes.
-                TreeViewItem primaryKeysTreeViewItem = GetTreeViewItem(itemTextPrimaryKeys, null, primary_key_normal, primary_key_normal);
+                TreeViewItem primaryKeysTreeViewItem = GetTreeViewItem(itemTextPrimaryKeys, null, primaryKeyNormal, primaryKeyNormal);
                 tableTreeViewItem.Items.Add(primaryKeysTreeViewItem);
 
                 foreach (IPrimaryKeyNode primaryKey in tableNode.PrimaryKeys)
@@ -281,7 +281,7 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
                     {
                         string primaryKeyDisplayText = tableNode.Columns[primaryKey.ColumnName].GenerateName;
 
-                        StructuralTreeItem primaryKeyTreeViewItem = GetTreeViewItem(primaryKeyDisplayText, primaryKey, primary_key_normal, primary_key_dis);
+                        StructuralTreeItem primaryKeyTreeViewItem = GetTreeViewItem(primaryKeyDisplayText, primaryKey, primaryKeyNormal, primaryKeyDisabled);
                         primaryKeysTreeViewItem.Items.Add(primaryKeyTreeViewItem);
                     }
                 }
@@ -290,7 +290,7 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
 
                 #region === FOREIGN KEYS ===
 
-                TreeViewItem foreignKeysTreeViewItem = GetTreeViewItem(itemTextForeignKeys, null, foreign_key_16_normal, foreign_key_16_normal);
+                TreeViewItem foreignKeysTreeViewItem = GetTreeViewItem(itemTextForeignKeys, null, foreignKeyNormal, foreignKeyNormal);
                 tableTreeViewItem.Items.Add(foreignKeysTreeViewItem);
 
                 foreach (IForeignKeyNode foreignKey in tableNode.ForeignKeys)
@@ -301,7 +301,7 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
                     {
                         string foreignKeyDisplayText = tableNode.Columns[foreignKey.ForeignKeyColumnName].GenerateName;
 
-                        StructuralTreeItem foreignKeyTreeViewItem = GetTreeViewItem(foreignKeyDisplayText, foreignKey, foreign_key_16_normal, foreign_key_16_dis);
+                        StructuralTreeItem foreignKeyTreeViewItem = GetTreeViewItem(foreignKeyDisplayText, foreignKey, foreignKeyNormal, foreignKeyDisabled);
                         foreignKeysTreeViewItem.Items.Add(foreignKeyTreeViewItem);
                     }
                 }
@@ -340,8 +340,8 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
         {
             #region icons
 
-            BitmapSource view_16_normal = BitmapSourceService.GetBitmapSource(Resources.views_16_normal);
-            BitmapSource view_16_dis = BitmapSourceService.GetBitmapSource(Resources.views_16_dis);
+            BitmapSource viewNormal = BitmapSourceService.GetBitmapSource(Resources.views_16_normal);
+            BitmapSource viewDisabled = BitmapSourceService.GetBitmapSource(Resources.views_16_dis);
 
             #endregion
 
@@ -354,19 +354,19 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
 
             // An existing Views header found by its text is reused and emptied; otherwise a new
             // one is created, tagged with the view collection.
-            TreeViewItem viewsTreeViewItem = FindTreeViewItemByDisplayText(TreeView, itemTextViews) ?? GetTreeViewItem(itemTextViews, views, view_16_normal, view_16_normal);
+            TreeViewItem viewsTreeViewItem = FindTreeViewItemByDisplayText(TreeView, itemTextViews) ?? GetTreeViewItem(itemTextViews, views, viewNormal, viewNormal);
 
             viewsTreeViewItem.Items.Clear();
             databaseItem.Items.Add(viewsTreeViewItem);
 
             foreach (IViewNode viewNode in views)
             {
-                TreeViewItem viewTreeViewItem = GetTreeViewItem(viewNode.GenerateName, viewNode, view_16_normal, view_16_dis);
+                TreeViewItem viewTreeViewItem = GetTreeViewItem(viewNode.GenerateName, viewNode, viewNormal, viewDisabled);
                 viewsTreeViewItem.Items.Add(viewTreeViewItem);
 
                 foreach (IColumnNode columnNode in viewNode.Columns)
                 {
-                    TreeViewItem columnTreeViewItem = GetTreeViewItem(columnNode.GenerateName, columnNode, view_16_normal, view_16_dis);
+                    TreeViewItem columnTreeViewItem = GetTreeViewItem(columnNode.GenerateName, columnNode, viewNormal, viewDisabled);
                     viewTreeViewItem.Items.Add(columnTreeViewItem);
                 }
             }
@@ -381,11 +381,11 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
         {
             #region icons
 
-            BitmapSource sp_16_normal = BitmapSourceService.GetBitmapSource(Resources.script_16_normal);
-            BitmapSource sp_16_dis = BitmapSourceService.GetBitmapSource(Resources.script_16_dis);
+            BitmapSource storedProcedureNormal = BitmapSourceService.GetBitmapSource(Resources.script_16_normal);
+            BitmapSource storedProcedureDisabled = BitmapSourceService.GetBitmapSource(Resources.script_16_dis);
 
-            BitmapSource param_16_normal = BitmapSourceService.GetBitmapSource(Resources.objects_16_normal);
-            BitmapSource param_16_dis = BitmapSourceService.GetBitmapSource(Resources.objects_ok_16_dis);
+            BitmapSource parameterNormal = BitmapSourceService.GetBitmapSource(Resources.objects_16_normal);
+            BitmapSource parameterDisabled = BitmapSourceService.GetBitmapSource(Resources.objects_ok_16_dis);
 
             #endregion
 
@@ -397,19 +397,19 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
 
             // An existing header found by its text is reused and emptied; otherwise a new one is
             // created, tagged with the procedure collection.
-            TreeViewItem storedProceduresTreeViewItem = FindTreeViewItemByDisplayText(TreeView, itemTextStoredProcedures) ?? GetTreeViewItem(itemTextStoredProcedures, storedProcedures, sp_16_normal, sp_16_normal);
+            TreeViewItem storedProceduresTreeViewItem = FindTreeViewItemByDisplayText(TreeView, itemTextStoredProcedures) ?? GetTreeViewItem(itemTextStoredProcedures, storedProcedures, storedProcedureNormal, storedProcedureNormal);
 
             storedProceduresTreeViewItem.Items.Clear();
             databaseItem.Items.Add(storedProceduresTreeViewItem);
 
             foreach (IStoredProcedureNode storedProcedure in storedProcedures)
             {
-                TreeViewItem storedProcedureTreeViewItem = GetTreeViewItem(storedProcedure.GenerateName, storedProcedure, sp_16_normal, sp_16_dis);
+                TreeViewItem storedProcedureTreeViewItem = GetTreeViewItem(storedProcedure.GenerateName, storedProcedure, storedProcedureNormal, storedProcedureDisabled);
                 storedProceduresTreeViewItem.Items.Add(storedProcedureTreeViewItem);
 
                 foreach (IParameterNode parameter in storedProcedure.Parameters)
                 {
-                    TreeViewItem parameterTreeViewItem = GetTreeViewItem(parameter.GenerateName, parameter, param_16_normal, param_16_dis);
+                    TreeViewItem parameterTreeViewItem = GetTreeViewItem(parameter.GenerateName, parameter, parameterNormal, parameterDisabled);
                     storedProcedureTreeViewItem.Items.Add(parameterTreeViewItem);
                 }
             }
@@ -420,14 +420,14 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
         /// Unchecked, which happens when its Generate flag is false. Any IGenerateable tag gets
         /// this controller's handler for the item created here.
         /// </summary>
-        private StructuralTreeItem GetTreeViewItem(string displayText, object tag, BitmapSource normal, BitmapSource dis)
+        private StructuralTreeItem GetTreeViewItem(string displayText, object tag, BitmapSource normal, BitmapSource disabled)
         {
             StructuralTreeItemState state = StructuralTreeItemState.Normal;
 
-            IGenerateable modelNode = (tag as IGenerateable);
+            IGenerateable modelNode = tag as IGenerateable;
             if (modelNode != null)
             {
-                IClass classNode = (tag as IClass);
+                IClass classNode = tag as IClass;
                 // only class type nodes are generateable
                 if (classNode != null)
                 {
@@ -437,7 +437,7 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
                 }
             }
 
-            StructuralTreeItem item = new StructuralTreeItem(displayText, tag, normal, dis, state);
+            StructuralTreeItem item = new StructuralTreeItem(displayText, tag, normal, disabled, state);
             if (modelNode != null)
                 modelNode.PropertyChanged += (sender, e) => GenerateableClassNode_PropertyChanged(item, e);
 
@@ -454,7 +454,7 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
             switch (e.PropertyName)
             {
                 case "GenerateName":
-                    IGenerateable tag = (item.Tag as IGenerateable);
+                    IGenerateable tag = item.Tag as IGenerateable;
                     if (tag != null)
                         item.DisplayText = tag.GenerateName;
                     break;

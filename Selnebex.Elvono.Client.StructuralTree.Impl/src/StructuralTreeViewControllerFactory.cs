@@ -26,13 +26,13 @@ namespace Selnebex.Elvono.Client.StructuralTree.Impl
 
         public IStructuralTreeViewController Create(IDatabase database, IDocument document, object container)
         {
-            TreeView treeView = new System.Windows.Controls.TreeView();
+            TreeView treeView = new TreeView();
             treeView.Name = "trvData";
 
             // The container must be a Panel, because any other object makes this cast throw
             // InvalidCastException. Clearing the children first leaves the new tree as the panel's
             // only child.
-            System.Windows.Controls.Panel panel = (System.Windows.Controls.Panel)container;
+            Panel panel = (Panel)container;
             panel.Children.Clear();
             panel.Children.Add(treeView);
 
