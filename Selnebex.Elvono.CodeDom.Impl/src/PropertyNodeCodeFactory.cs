@@ -99,11 +99,11 @@ namespace Selnebex.Elvono.CodeDom.Impl
 
         private static CodeStatement GetGetterStatement(string fieldName)
         {
-            var ret = new CodeMethodReturnStatement();
+            var statement = new CodeMethodReturnStatement();
 
-            ret.Expression = new CodeArgumentReferenceExpression(fieldName);
+            statement.Expression = new CodeArgumentReferenceExpression(fieldName);
 
-            return ret;
+            return statement;
         }
     }
 }

@@ -57,8 +57,8 @@ namespace Selnebex.Elvono.CodeDom.Impl
 
         public CodeAttributeDeclaration CreateDebuggerBrowsable(DebuggerBrowsableState state)
         {
-            var layerNameReference = new CodeTypeReference(typeof(DebuggerBrowsableAttribute));
-            var element = new CodeAttributeDeclaration(layerNameReference);
+            var attributeReference = new CodeTypeReference(typeof(DebuggerBrowsableAttribute));
+            var element = new CodeAttributeDeclaration(attributeReference);
             var parameter = new CodeAttributeArgument(new CodeFieldReferenceExpression(new CodeTypeReferenceExpression(typeof(DebuggerBrowsableState)), Enum.GetName(typeof(DebuggerBrowsableState), state)));
 
             element.Arguments.Add(parameter);
@@ -68,10 +68,9 @@ namespace Selnebex.Elvono.CodeDom.Impl
 
         public CodeAttributeDeclaration CreateDebuggerNonUserCode()
         {
-            var layerNameReference = new CodeTypeReference(typeof(DebuggerNonUserCodeAttribute));
-            var element = new CodeAttributeDeclaration(layerNameReference);
+            var attributeReference = new CodeTypeReference(typeof(DebuggerNonUserCodeAttribute));
 
-            return element;
+            return new CodeAttributeDeclaration(attributeReference);
         }
     }
 }
