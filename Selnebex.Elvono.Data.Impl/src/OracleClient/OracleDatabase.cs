@@ -27,7 +27,7 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
       command.Connection = Connection;
       command.CommandType = CommandType.Text;
 
-      IDataReader oleDbDataReader = null;
+      IDataReader dataReader = null;
       try
       {
         if (ConnectionState.Closed == Connection.State)
@@ -35,10 +35,10 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
           Connection.Open();
         }
 
-        oleDbDataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
-        while (oleDbDataReader.Read())
+        dataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
+        while (dataReader.Read())
         {
-          string tableName = oleDbDataReader["TABLE_NAME"].ToString();
+          string tableName = dataReader["TABLE_NAME"].ToString();
           
           if (tableName.Contains("$"))
           {
@@ -73,7 +73,7 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
             continue;
           }
 
-          string tableSpace = oleDbDataReader["TABLESPACE_NAME"].ToString();
+          string tableSpace = dataReader["TABLESPACE_NAME"].ToString();
           TableNameSchemaItem tableNameSchemaItem = new TableNameSchemaItem(tableName, tableSpace);
           tableNames.Add(tableNameSchemaItem);
         }
@@ -85,9 +85,9 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
       }
       finally
       {
-        if (oleDbDataReader != null && !oleDbDataReader.IsClosed)
+        if (dataReader != null && !dataReader.IsClosed)
         {
-          oleDbDataReader.Close();
+          dataReader.Close();
         }
         if (ConnectionState.Closed != Connection.State)
         {
@@ -112,7 +112,7 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
 
       IDbCommand command = CommandFactory.Create("SELECT view_name FROM user_views", Connection);
 
-      IDataReader oleDbDataReader = null;
+      IDataReader dataReader = null;
       try
       {
         if (ConnectionState.Closed == Connection.State)
@@ -120,10 +120,10 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
           Connection.Open();
         }
 
-        oleDbDataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
-        while (oleDbDataReader.Read())
+        dataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
+        while (dataReader.Read())
         {
-          var viewName = oleDbDataReader["view_name"].ToString();
+          var viewName = dataReader["view_name"].ToString();
           if (!viewName.Contains("$"))
           {
             viewNames.Add(viewName);
@@ -132,9 +132,9 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
       }
       finally
       {
-        if (oleDbDataReader != null && !oleDbDataReader.IsClosed)
+        if (dataReader != null && !dataReader.IsClosed)
         {
-          oleDbDataReader.Close();
+          dataReader.Close();
         }
         if (ConnectionState.Closed != Connection.State)
         {
@@ -157,7 +157,7 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
 
       IDbCommand command = CommandFactory.Create("SELECT object_name FROM user_procedures", Connection);
 
-      IDataReader oleDbDataReader = null;
+      IDataReader dataReader = null;
       try
       {
         if (ConnectionState.Closed == Connection.State)
@@ -165,10 +165,10 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
           Connection.Open();
         }
 
-        oleDbDataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
-        while (oleDbDataReader.Read())
+        dataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
+        while (dataReader.Read())
         {
-          var storedProcedureName = oleDbDataReader["object_name"].ToString();
+          var storedProcedureName = dataReader["object_name"].ToString();
           if (!storedProcedureName.Contains("$"))
           {
             storedProcedureNames.Add(storedProcedureName);
@@ -177,9 +177,9 @@ namespace Selnebex.Elvono.Data.Impl.OracleClient
       }
       finally
       {
-        if (oleDbDataReader != null && !oleDbDataReader.IsClosed)
+        if (dataReader != null && !dataReader.IsClosed)
         {
-          oleDbDataReader.Close();
+          dataReader.Close();
         }
         if (ConnectionState.Closed != Connection.State)
         {

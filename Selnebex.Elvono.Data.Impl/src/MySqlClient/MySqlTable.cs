@@ -42,7 +42,7 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
         var query = "SELECT TABLE_NAME FKTABLE_NAME, COLUMN_NAME FKCOLUMN_NAME, REFERENCED_TABLE_NAME PKTABLE_NAME, REFERENCED_COLUMN_NAME PKCOLUMN_NAME FROM information_schema.KEY_COLUMN_USAGE WHERE CONSTRAINT_SCHEMA = @constraintSchema AND REFERENCED_TABLE_NAME = @tableName";
         IDbCommand command = CommandFactory.Create(query, connection);
         command.CommandType = CommandType.Text;
-        AddParameter(command, "@constraintSchema", ((MySql.Data.MySqlClient.MySqlConnection) connection).Database);
+        AddParameter(command, "@constraintSchema", connection.Database);
         AddParameter(command, "@tableName", Name);
 
         if (ConnectionState.Open != connection.State)
@@ -86,7 +86,7 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
         var query = "SELECT TABLE_NAME FKTABLE_NAME, COLUMN_NAME FKCOLUMN_NAME, REFERENCED_TABLE_NAME PKTABLE_NAME, REFERENCED_COLUMN_NAME PKCOLUMN_NAME FROM information_schema.KEY_COLUMN_USAGE WHERE CONSTRAINT_SCHEMA = @constraintSchema AND TABLE_NAME = @tableName";
         IDbCommand command = CommandFactory.Create(query, connection);
         command.CommandType = CommandType.Text;
-        AddParameter(command, "@constraintSchema", ((MySql.Data.MySqlClient.MySqlConnection)connection).Database);
+        AddParameter(command, "@constraintSchema", connection.Database);
         AddParameter(command, "@tableName", Name);
 
         if (ConnectionState.Open != connection.State)
@@ -128,7 +128,7 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
       var query = "SELECT TABLE_NAME table_name, COLUMN_NAME column_name FROM information_schema.KEY_COLUMN_USAGE WHERE CONSTRAINT_SCHEMA = @constraintSchema AND TABLE_NAME = @tableName AND CONSTRAINT_NAME = 'PRIMARY'";
       IDbCommand command = CommandFactory.Create(query, connection);
       command.CommandType = CommandType.Text;
-      AddParameter(command, "@constraintSchema", ((MySql.Data.MySqlClient.MySqlConnection)connection).Database);
+      AddParameter(command, "@constraintSchema", connection.Database);
       AddParameter(command, "@tableName", Name);
 
       if (ConnectionState.Open != connection.State)

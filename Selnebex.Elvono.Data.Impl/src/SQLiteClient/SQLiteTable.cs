@@ -32,8 +32,8 @@ namespace Selnebex.Elvono.Data.Impl.SQLiteClient
         return foreignKeys;
       }
 
-      var foreignkeysInformation = sqLiteConnection.GetSchema(SQLiteMetaDataCollectionNames.ForeignKeys, new String[] { null, null, this.Name });
-      foreach (DataRow row in foreignkeysInformation.Rows)
+      var foreignKeysInformation = sqLiteConnection.GetSchema(SQLiteMetaDataCollectionNames.ForeignKeys, new String[] { null, null, this.Name });
+      foreach (DataRow row in foreignKeysInformation.Rows)
       {
         var primaryTableName = row["FKEY_TO_TABLE"].ToString();
         var primaryColumnName = row["FKEY_TO_COLUMN"].ToString();

@@ -14,7 +14,7 @@ namespace Selnebex.Elvono.Data.Impl.Common
     protected System.Data.ParameterDirection _direction;
     private int _ordinalPosition;
     protected System.Type _dataType;
-    private readonly IDataTypeMappingService _DataTypeMappingService;
+    private readonly IDataTypeMappingService _dataTypeMappingService;
 
     #endregion
 
@@ -28,7 +28,7 @@ namespace Selnebex.Elvono.Data.Impl.Common
 
     public IDataTypeMappingService DataTypeMappingService
     {
-      get { return _DataTypeMappingService; }
+      get { return _dataTypeMappingService; }
     }
 
     #endregion
@@ -37,7 +37,7 @@ namespace Selnebex.Elvono.Data.Impl.Common
 
     protected Parameter(IDataTypeMappingService dataTypeMappingService)
     {
-      _DataTypeMappingService = dataTypeMappingService;
+      _dataTypeMappingService = dataTypeMappingService;
     }
 
     #endregion
@@ -64,20 +64,20 @@ namespace Selnebex.Elvono.Data.Impl.Common
 
     internal void SetParameterName(object value)
     {
-      string sParameterName = value as String;
-      if (null != sParameterName && sParameterName.StartsWith("@"))
+      string parameterName = value as String;
+      if (null != parameterName && parameterName.StartsWith("@"))
       {
-        sParameterName = sParameterName.Remove(0, 1);
+        parameterName = parameterName.Remove(0, 1);
       }
-      _parameterName = sParameterName;
+      _parameterName = parameterName;
     }
 
     internal void SetOrdinalPosition(object value)
     {
-      int iValue;
-      if (Int32.TryParse(value as string, out iValue))
+      int ordinalPosition;
+      if (Int32.TryParse(value as string, out ordinalPosition))
       {
-        _ordinalPosition = iValue;
+        _ordinalPosition = ordinalPosition;
       }
     }
 

@@ -16,9 +16,9 @@ namespace Selnebex.Elvono.Data.Impl.Common
                 column.SetColumnName(row["ColumnName"]);
             }
 
-            if (columns.Contains("columnOrdinal"))
+            if (columns.Contains("ColumnOrdinal"))
             {
-                column.SetColumnOrdinal(row["columnOrdinal"]);
+                column.SetColumnOrdinal(row["ColumnOrdinal"]);
             }
 
             if (columns.Contains("ColumnSize"))

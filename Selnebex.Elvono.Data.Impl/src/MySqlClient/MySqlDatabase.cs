@@ -33,7 +33,7 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
 
       IDbCommand command = CommandFactory.Create("show tables", Connection);
 
-      IDataReader oleDbDataReader = null;
+      IDataReader dataReader = null;
       try
       {
         if (ConnectionState.Closed == Connection.State)
@@ -41,10 +41,10 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
           Connection.Open();
         }
 
-        oleDbDataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
-        while (oleDbDataReader.Read())
+        dataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
+        while (dataReader.Read())
         {
-          string tableName = oleDbDataReader.GetString(0);
+          string tableName = dataReader.GetString(0);
           string tableSchema = Connection.Database;
           TableNameSchemaItem tableNameSchemaItem = new TableNameSchemaItem(tableName, tableSchema);
           tableNameSchemaItems.Add(tableNameSchemaItem);
@@ -56,9 +56,9 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
       }
       finally
       {
-        if (oleDbDataReader != null && !oleDbDataReader.IsClosed)
+        if (dataReader != null && !dataReader.IsClosed)
         {
-          oleDbDataReader.Close();
+          dataReader.Close();
         }
         if (ConnectionState.Closed != Connection.State)
         {
@@ -86,7 +86,7 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
       schemaParameter.Value = Connection.Database;
       command.Parameters.Add(schemaParameter);
 
-      IDataReader oleDbDataReader = null;
+      IDataReader dataReader = null;
       try
       {
         if (ConnectionState.Closed == Connection.State)
@@ -94,10 +94,10 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
           Connection.Open();
         }
 
-        oleDbDataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
-        while (oleDbDataReader.Read())
+        dataReader = command.ExecuteReader(CommandBehavior.CloseConnection);
+        while (dataReader.Read())
         {
-          var viewName = oleDbDataReader["table_name"].ToString();
+          var viewName = dataReader["table_name"].ToString();
           if (!viewName.Contains("$"))
           {
             viewNames.Add(viewName);
@@ -111,9 +111,9 @@ namespace Selnebex.Elvono.Data.Impl.MySqlClient
       }
       finally
       {
-        if (oleDbDataReader != null && !oleDbDataReader.IsClosed)
+        if (dataReader != null && !dataReader.IsClosed)
         {
-          oleDbDataReader.Close();
+          dataReader.Close();
         }
         if (ConnectionState.Closed != Connection.State)
         {

@@ -11,18 +11,18 @@ namespace Selnebex.Elvono.Data.Impl.Common
     
     internal class ParameterFactory
     {
-        private readonly IDataTypeMappingService _DataTypeMappingService;
+        private readonly IDataTypeMappingService _dataTypeMappingService;
 
         private const string DIRECTION = "PARAMETER_TYPE";
         private const string ORDINAL_POSITION = "ORDINAL_POSITION";
         private const string PARAMETER_NAME = "PARAMETER_NAME";
         private const string TYPE = "TYPE_NAME";
 
-        public IDataTypeMappingService DataTypeMappingService{get{ return _DataTypeMappingService; }}
+        public IDataTypeMappingService DataTypeMappingService{get{ return _dataTypeMappingService; }}
 
         public ParameterFactory(IDataTypeMappingService dataTypeMapper)
         {
-            _DataTypeMappingService = dataTypeMapper;
+            _dataTypeMappingService = dataTypeMapper;
         }
 
         public Parameter Create(IDbConnection connection, IDataReader reader)
@@ -34,13 +34,13 @@ namespace Selnebex.Elvono.Data.Impl.Common
             }
             if (connection is OracleConnection)
             {
-                return CreateOracleParmeter(reader);
+                return CreateOracleParameter(reader);
             }
 
             throw new NotSupportedException("database is not implemented");
         }
 
-        private Parameter CreateOracleParmeter(IDataRecord reader)
+        private Parameter CreateOracleParameter(IDataRecord reader)
         {
             OracleParameter oracleParameter = new OracleParameter(DataTypeMappingService);
             oracleParameter.SetParameterName(reader[PARAMETER_NAME]);
@@ -52,12 +52,12 @@ namespace Selnebex.Elvono.Data.Impl.Common
 
         private Parameter CreateSqlParameter(IDataRecord reader)
         {
-            SqlParameter sqlparameter = new SqlParameter(DataTypeMappingService);
-            sqlparameter.SetParameterName(reader[PARAMETER_NAME]);
-            sqlparameter.SetType(reader[TYPE]);
-            sqlparameter.SetOrdinalPosition(reader[ORDINAL_POSITION]);
-            sqlparameter.SetDirection(reader[DIRECTION]);
-            return sqlparameter;
+            SqlParameter sqlParameter = new SqlParameter(DataTypeMappingService);
+            sqlParameter.SetParameterName(reader[PARAMETER_NAME]);
+            sqlParameter.SetType(reader[TYPE]);
+            sqlParameter.SetOrdinalPosition(reader[ORDINAL_POSITION]);
+            sqlParameter.SetDirection(reader[DIRECTION]);
+            return sqlParameter;
         }
     }
 }

@@ -35,9 +35,9 @@ namespace Selnebex.Elvono.Data.Impl.VistaDbClient
       }
 
       VistaDB.DDA.IVistaDBTableSchema vistaDBTableSchema = vistaDbConnection.GetTableSchema(Name);
-      foreach(string columName in ((System.Collections.IDictionary) vistaDBTableSchema.Identities).Keys)
+      foreach(string columnName in ((System.Collections.IDictionary) vistaDBTableSchema.Identities).Keys)
       {
-        primaryKeys.Add(new Common.PrimaryKey(Name, columName));
+        primaryKeys.Add(new Common.PrimaryKey(Name, columnName));
       }
       return primaryKeys;
     }
