@@ -44,10 +44,7 @@ namespace Selnebex.Elvono.Service
         {
             if (ApplicationContext == null)
                 throw new InvalidOperationException("The objects of Spring.Elvono.Data.xml could not be loaded");
-            object o = ApplicationContext.GetObject(name);
-            T serviceObject = o as T;
-
-            return serviceObject;
+            return ApplicationContext.GetObject(name) as T;
         }
     }
 }
