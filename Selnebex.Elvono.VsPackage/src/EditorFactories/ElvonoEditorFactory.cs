@@ -15,13 +15,14 @@ using Microsoft.VisualStudio;
 using Microsoft.VisualStudio.Shell.Interop;
 using Selnebex.Elvono.Client.WpfWindowPresenter;
 using Selnebex.Elvono.Service;
+using Selnebex.Elvono.VsPackage.Configuration;
 using Selnebex.Elvono.VsPackage.RegistrationAttributes;
 using Selnebex.Elvono.VsPackage.Viewer;
 using IServiceProvider=Microsoft.VisualStudio.OLE.Interop.IServiceProvider;
 
 namespace Selnebex.Elvono.VsPackage.EditorFactories
 {
-    [Guid("09BE812A-0E89-4953-941D-4E97C6D77B50")]
+    [Guid(FactoryGuids.ElvonoEditorFactory)]
     public sealed class ElvonoEditorFactory : IVsEditorFactory
     {
         private readonly ElvonoFilePackage _elvonoFilePackage;

@@ -217,9 +217,7 @@ namespace  Selnebex.Elvono.VsPackage.CodeGenerators
             Microsoft.VisualStudio.OLE.Interop.IServiceProvider serviceProvider =
                 _site as Microsoft.VisualStudio.OLE.Interop.IServiceProvider;
 
-            ServiceProvider sp = new ServiceProvider(serviceProvider);
-
-            return sp.GetService(serviceType);
+            return new ServiceProvider(serviceProvider).GetService(serviceType);
         }
 
         #endregion

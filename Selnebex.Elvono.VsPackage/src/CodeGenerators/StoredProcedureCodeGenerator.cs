@@ -37,16 +37,16 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
 
         private readonly IPersistenceAttributeFactory _persistenceAttributeFactory;
         private readonly IPropertyNodeCodeFactory _propertyFactory;
-        private readonly IPropertyFieldNameService _properyFieldNameService;
+        private readonly IPropertyFieldNameService _propertyFieldNameService;
 
         public IPersistenceAttributeFactory PersistenceAttributeFactory
         {
             get { return _persistenceAttributeFactory; }
         }
 
-        public IPropertyFieldNameService ProperyFieldNameService
+        public IPropertyFieldNameService PropertyFieldNameService
         {
-            get { return _properyFieldNameService; }
+            get { return _propertyFieldNameService; }
         }
 
         public IClassNodeCodeFactory ClassFactory
@@ -63,12 +63,12 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
             IClassNodeCodeFactory classFactory,
             IPersistenceAttributeFactory persistenceAttributeFactory,
             IPropertyNodeCodeFactory propertyFactory,
-            IPropertyFieldNameService properyFieldNameService)
+            IPropertyFieldNameService propertyFieldNameService)
         {
             _classFactory = classFactory;
             _persistenceAttributeFactory = persistenceAttributeFactory;
             _propertyFactory = propertyFactory;
-            _properyFieldNameService = properyFieldNameService;
+            _propertyFieldNameService = propertyFieldNameService;
         }
 
         /// <summary>
@@ -133,11 +133,11 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
                 var command = GetCommand(COMMANDNAME);
                 commandMethod.Statements.Add(command);
 
-                var commandTextAssignement = GetCommandCommandTextAssignment(COMMANDTEXTNAME, COMMANDNAME);
-                commandMethod.Statements.Add(commandTextAssignement);
+                var commandTextAssignment = GetCommandCommandTextAssignment(COMMANDTEXTNAME, COMMANDNAME);
+                commandMethod.Statements.Add(commandTextAssignment);
 
-                var commandTypeAssignement = GetCommandCommandTypeAssignment(COMMANDNAME);
-                commandMethod.Statements.Add(commandTypeAssignement);
+                var commandTypeAssignment = GetCommandCommandTypeAssignment(COMMANDNAME);
+                commandMethod.Statements.Add(commandTypeAssignment);
 
                 // The transaction check is the last fixed statement, so parameter blocks are
                 // appended after it.
@@ -150,7 +150,7 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
                 {
                     // The backing field name comes from the name service, using the parameter's
                     // generated property name.
-                    var fieldName = ProperyFieldNameService.GetFieldName(propertyNode.GenerateName);
+                    var fieldName = PropertyFieldNameService.GetFieldName(propertyNode.GenerateName);
 
                     // The constant is named after the upper-cased parameter name; for example,
                     // parameter "customerId" gives CUSTOMERID_PROPERTY.
@@ -184,7 +184,7 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
                     // Appends this parameter's statements to CreateCommand, after the fixed
                     // statements and any earlier parameters, so parameters are added to the
                     // command in node order.
-                    AddNewParameterToCommandMetod(propertyNode, commandMethod, command, ESCAPEPROVIDERNAME);
+                    AddNewParameterToCommandMethod(propertyNode, commandMethod, command, ESCAPEPROVIDERNAME);
                 }
 
                 // The return is appended only after every parameter block, so the command is
@@ -204,7 +204,7 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
         /// passes the local to command.AddParameter. For example, ParameterName "CustomerId" gives
         /// the local customerIdParameter.
         /// </summary>
-        private static void AddNewParameterToCommandMetod(IParameterNode parameterNode,
+        private static void AddNewParameterToCommandMethod(IParameterNode parameterNode,
                                                           CodeMemberMethod commandMethod,
                                                           CodeVariableDeclarationStatement command,
                                                           string escapeProvider)
@@ -296,11 +296,11 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
             trueAssign.Left = new CodeFieldReferenceExpression(new CodeVariableReferenceExpression(commandName), name);
             trueAssign.Right = new CodeVariableReferenceExpression(name);
 
-            var ccs = new CodeConditionStatement();
-            ccs.Condition = condition;
-            ccs.TrueStatements.Add(trueAssign);
+            var conditionStatement = new CodeConditionStatement();
+            conditionStatement.Condition = condition;
+            conditionStatement.TrueStatements.Add(trueAssign);
 
-            return ccs;
+            return conditionStatement;
         }
 
         /// <summary>
@@ -309,11 +309,11 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
         /// </summary>
         private static CodeAssignStatement GetCommandCommandTypeAssignment(string commandName)
         {
-            var cmdTable = new CodeFieldReferenceExpression(new CodeTypeReferenceExpression(typeof (CommandType)),
+            var storedProcedureCommandType = new CodeFieldReferenceExpression(new CodeTypeReferenceExpression(typeof (CommandType)),
                                                             Enum.GetName(typeof (CommandType), CommandType.StoredProcedure));
-            var fieldReferenceExpression = new CodeFieldReferenceExpression(new CodeVariableReferenceExpression(commandName),
-                                                                            "CommandType");
-            return new CodeAssignStatement(fieldReferenceExpression, cmdTable);
+            var commandTypeProperty = new CodeFieldReferenceExpression(new CodeVariableReferenceExpression(commandName),
+                                                                       "CommandType");
+            return new CodeAssignStatement(commandTypeProperty, storedProcedureCommandType);
         }
 
         /// <summary>
@@ -322,10 +322,10 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
         /// </summary>
         private static CodeAssignStatement GetCommandCommandTextAssignment(string commandTextName, string commandName)
         {
-            var codeVariableDeclarationStatement = new CodeFieldReferenceExpression(new CodeVariableReferenceExpression(commandName),
-                                                                                    "CommandText");
-            var codeVariableReferenceExpression = new CodeVariableReferenceExpression(commandTextName);
-            return new CodeAssignStatement(codeVariableDeclarationStatement, codeVariableReferenceExpression);
+            var commandTextProperty = new CodeFieldReferenceExpression(new CodeVariableReferenceExpression(commandName),
+                                                                       "CommandText");
+            var commandTextConstant = new CodeVariableReferenceExpression(commandTextName);
+            return new CodeAssignStatement(commandTextProperty, commandTextConstant);
         }
 
         /// <summary>
@@ -337,9 +337,7 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
             var codeVariableReferenceExpression = new CodeVariableReferenceExpression("Connection");
             var createCommandInvokeExpression = new CodeMethodInvokeExpression(codeVariableReferenceExpression, "CreateCommand");
 
-            var stmt = new CodeVariableDeclarationStatement(typeof(ICommand), commandName, createCommandInvokeExpression);
-
-            return stmt;
+            return new CodeVariableDeclarationStatement(typeof(ICommand), commandName, createCommandInvokeExpression);
         }
 
         /// <summary>
@@ -372,11 +370,9 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
             var queryCreateCodeExpression = new CodeMethodInvokeExpression(codeVariableReferenceExpression, "Create",
                                                                            codeArgumentReferenceExpression);
 
-            var queryEscapeProviderCoedeDeclaration = new CodeVariableDeclarationStatement(typeof(IQueryEscapeProvider),
-                                                                                           escapeProviderName,
-                                                                                           queryCreateCodeExpression);
-
-            return queryEscapeProviderCoedeDeclaration;
+            return new CodeVariableDeclarationStatement(typeof(IQueryEscapeProvider),
+                                                        escapeProviderName,
+                                                        queryCreateCodeExpression);
         }
 
         /// <summary>
@@ -450,12 +446,12 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
         /// </summary>
         private static CodeConstructor GetDefaultConstructor(string commandTextName)
         {
-            var defaultConstructorClass = new CodeConstructor();
-            defaultConstructorClass.Attributes = MemberAttributes.Public;
+            var defaultConstructor = new CodeConstructor();
+            defaultConstructor.Attributes = MemberAttributes.Public;
 
-            defaultConstructorClass.BaseConstructorArgs.Add(new CodeVariableReferenceExpression(commandTextName));
+            defaultConstructor.BaseConstructorArgs.Add(new CodeVariableReferenceExpression(commandTextName));
 
-            return defaultConstructorClass;
+            return defaultConstructor;
         }
 
         /// <summary>
@@ -464,16 +460,16 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
         /// </summary>
         private static CodeConstructor GetConnectionConstructor(string commandTextName, string connectionName)
         {
-            var connectionConstructorClass = new CodeConstructor();
-            connectionConstructorClass.Attributes = MemberAttributes.Public;
+            var connectionConstructor = new CodeConstructor();
+            connectionConstructor.Attributes = MemberAttributes.Public;
 
             var connectionType = typeof(IConnection);
-            connectionConstructorClass.Parameters.Add(new CodeParameterDeclarationExpression(connectionType, connectionName));
+            connectionConstructor.Parameters.Add(new CodeParameterDeclarationExpression(connectionType, connectionName));
 
-            connectionConstructorClass.BaseConstructorArgs.Add(new CodeVariableReferenceExpression(commandTextName));
-            connectionConstructorClass.BaseConstructorArgs.Add(new CodeVariableReferenceExpression(connectionName));
+            connectionConstructor.BaseConstructorArgs.Add(new CodeVariableReferenceExpression(commandTextName));
+            connectionConstructor.BaseConstructorArgs.Add(new CodeVariableReferenceExpression(connectionName));
 
-            return connectionConstructorClass;
+            return connectionConstructor;
         }
     }
 }

@@ -16,7 +16,7 @@ namespace  Selnebex.Elvono.VsPackage.Options
     {
         /// <summary>
         /// Serves both as the shared in-memory settings document and as the lock object. It stays
-        /// the same instance because Document reassigns it to itself.
+        /// the same instance: Document loads into it.
         /// </summary>
         private static XmlDocument _document = new XmlDocument();
 
@@ -43,7 +43,6 @@ namespace  Selnebex.Elvono.VsPackage.Options
                     {
                         string settingsFilePath = GetConnectionSettingsPath();
 
-                        XmlDocument document = _document;
                         // On first use, creates the settings folder and a file holding only an
                         // empty configuration root, so the Load below always finds valid XML.
                         if(!File.Exists(settingsFilePath))
@@ -54,15 +53,13 @@ namespace  Selnebex.Elvono.VsPackage.Options
                                 Directory.CreateDirectory(directoryPath);
                             }
 
-                            if(document.DocumentElement == null)
+                            if(_document.DocumentElement == null)
                             {
-                                document.AppendChild(document.CreateElement(CONFIGURATION));
-                                document.Save(settingsFilePath);
+                                _document.AppendChild(_document.CreateElement(CONFIGURATION));
+                                _document.Save(settingsFilePath);
                             }
                         }
-                        document.Load(settingsFilePath);
-
-                        _document = document;
+                        _document.Load(settingsFilePath);
                     }
                 }
 
@@ -192,7 +189,7 @@ namespace  Selnebex.Elvono.VsPackage.Options
         /// The new key is written without checking for duplicates. If two entries then share an id,
         /// lookups return the first one.
         /// </summary>
-        public bool UpdateEntry(string oldKey, string newkey, string connectionString, string type)
+        public bool UpdateEntry(string oldKey, string newKey, string connectionString, string type)
         {
             lock (Document)
             {
@@ -202,7 +199,7 @@ namespace  Selnebex.Elvono.VsPackage.Options
 
                     if (oldKey.Equals(id))
                     {
-                        node.Attributes[ID].Value = newkey;
+                        node.Attributes[ID].Value = newKey;
                         node.Attributes[CONNECTION_STRING].Value = connectionString;
                         node.Attributes[TYPE].Value = type;
 

@@ -26,16 +26,16 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
     private readonly IClassNodeCodeFactory _classFactory;
     private readonly IPersistenceAttributeFactory _persistenceAttributeFactory;
     private readonly IPropertyNodeCodeFactory _propertyFactory;
-    private readonly IPropertyFieldNameService _properyFieldNameService;
+    private readonly IPropertyFieldNameService _propertyFieldNameService;
 
     public IPersistenceAttributeFactory PersistenceAttributeFactory
     {
       get { return _persistenceAttributeFactory; }
     }
 
-    public IPropertyFieldNameService ProperyFieldNameService
+    public IPropertyFieldNameService PropertyFieldNameService
     {
-      get { return _properyFieldNameService; }
+      get { return _propertyFieldNameService; }
     }
 
     public IClassNodeCodeFactory ClassFactory
@@ -48,12 +48,12 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
       get { return _propertyFactory; }
     }
 
-    public TableCodeGenerator(IClassNodeCodeFactory classFactory, IPersistenceAttributeFactory persistenceAttributeFactory, IPropertyNodeCodeFactory propertyFactory, IPropertyFieldNameService properyFieldNameService)
+    public TableCodeGenerator(IClassNodeCodeFactory classFactory, IPersistenceAttributeFactory persistenceAttributeFactory, IPropertyNodeCodeFactory propertyFactory, IPropertyFieldNameService propertyFieldNameService)
     {
       _classFactory = classFactory;
       _persistenceAttributeFactory = persistenceAttributeFactory;
       _propertyFactory = propertyFactory;
-      _properyFieldNameService = properyFieldNameService;
+      _propertyFieldNameService = propertyFieldNameService;
     }
 
     /// <summary>
@@ -117,7 +117,7 @@ namespace Selnebex.Elvono.VsPackage.CodeGenerators
         {
           // The field name comes from GenerateName, while the constant's name below comes from
           // ColumnName, so the two can differ.
-          string fieldDataName = ProperyFieldNameService.GetFieldName(columnNode.GenerateName);
+          string fieldDataName = PropertyFieldNameService.GetFieldName(columnNode.GenerateName);
 
           // For example, column "OrderId" gives the constant "ORDERID_PROPERTY"; two columns whose
           // names differ only in case would produce the same name.

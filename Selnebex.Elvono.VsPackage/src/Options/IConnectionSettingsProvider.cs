@@ -27,7 +27,7 @@ namespace Selnebex.Elvono.VsPackage.Options
 
     bool RemoveEntry(String key);
 
-    bool UpdateEntry(string oldKey, string newkey, string connectionString, string type);
+    bool UpdateEntry(string oldKey, string newKey, string connectionString, string type);
 
     void Save();
   }

@@ -16,6 +16,7 @@ using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.VisualStudio.TextManager.Interop;
 using Selnebex.Elvono.Client.WpfWindowPresenter;
+using Selnebex.Elvono.VsPackage.Configuration;
 using Selnebex.Elvono.VsPackage.Viewer;
 using IWin32Window = System.Windows.Forms.IWin32Window;
 
@@ -79,7 +80,7 @@ namespace Selnebex.Elvono.VsPackage
         {
             // Same GUID as the Guid attribute on ElvonoEditorFactory, which ties this document
             // data to the editor factory that created it.
-            pClassID = new Guid("09BE812A-0E89-4953-941D-4E97C6D77B50");
+            pClassID = new Guid(FactoryGuids.ElvonoEditorFactory);
             return VSConstants.S_OK;
         }
 
