@@ -17,7 +17,7 @@ namespace Selnebex.Elvono.Xml
 
         void Clear();
 
-        T this[string name]
+        T this[string id]
         {
             get;
         }

@@ -11,8 +11,8 @@ namespace Selnebex.Elvono.Xml
     /// </summary>
     public interface INodeFactory<TNode, TData>
     {
-        TNode Create(IDocument document, TData parameter);
+        TNode Create(IDocument document, TData data);
 
-        TNode Create(IDocument document, XmlNode parameterNode);
+        TNode Create(IDocument document, XmlNode xmlNode);
     }
 }
