@@ -13,8 +13,8 @@ namespace Selnebex.Elvono.Xml.Impl
 {
 	abstract class NodeBase : IGenerateable, INotifyPropertyChanged
 	{
-		private readonly Document _Document;
-		internal Document Document { get { return _Document; } }
+		private readonly Document _document;
+		internal Document Document { get { return _document; } }
 
 		private readonly System.Xml.XmlNode _xmlNode;
 		internal System.Xml.XmlNode XmlNode { get { return _xmlNode; } }
@@ -27,7 +27,7 @@ namespace Selnebex.Elvono.Xml.Impl
 				System.Diagnostics.Debugger.Break();
 			}
 
-			_Document = document;
+			_document = document;
 			_xmlNode = xmlNode;
 		}
 

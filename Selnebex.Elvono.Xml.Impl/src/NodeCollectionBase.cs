@@ -6,7 +6,7 @@ namespace Selnebex.Elvono.Xml.Impl
 {
     internal abstract class NodeCollectionBase<TNode, TData> : IEnumerable<TNode>
     {
-        private readonly Document _Document;
+        private readonly Document _document;
         private readonly string _nodeCollectionName;
         private readonly INodeFactory<TNode, TData> _nodeFactory;
         private readonly string _nodeName;
@@ -21,7 +21,7 @@ namespace Selnebex.Elvono.Xml.Impl
         internal NodeCollectionBase(Document document, INodeFactory<TNode, TData> nodeFactory, string nodeName,
                                     string nodeCollectionName, NodeBase parentNode)
         {
-            _Document = document;
+            _document = document;
             _nodeFactory = nodeFactory;
             _nodeName = nodeName;
             _nodeCollectionName = nodeCollectionName;
@@ -30,7 +30,7 @@ namespace Selnebex.Elvono.Xml.Impl
 
         protected Document Document
         {
-            get { return _Document; }
+            get { return _document; }
         }
 
         protected INodeFactory<TNode, TData> NodeFactory
@@ -82,11 +82,11 @@ namespace Selnebex.Elvono.Xml.Impl
             get { return ParentNode.ChildNodes.Count; }
         }
 
-        public TNode this[string name]
+        public TNode this[string id]
         {
             get
             {
-                XmlNode xmlNode = GetNodeById(name.ToLower());
+                XmlNode xmlNode = GetNodeById(id.ToLower());
                 return NodeFactory.Create(Document,
                                           xmlNode);
             }

@@ -207,8 +207,8 @@ namespace Selnebex.Elvono.Xml.Impl
             }
             set
             {
-                var val = value.ToString();
-                GetOrCreateAttribute("DataType").Value = val.StartsWith("System.Nullable`1") ? val.Replace("System.Nullable`1","System.Nullable") : val;
+                var typeName = value.ToString();
+                GetOrCreateAttribute("DataType").Value = typeName.StartsWith("System.Nullable`1") ? typeName.Replace("System.Nullable`1","System.Nullable") : typeName;
                 NotifyPropertyChanged("DataType");
             }
         }
@@ -416,14 +416,14 @@ namespace Selnebex.Elvono.Xml.Impl
         {
             get
             {
-                var val = GetOrCreateAttribute("GenerateType").Value;
+                var typeName = GetOrCreateAttribute("GenerateType").Value;
                 // The setter stores a nullable type without its arity marker; it is put back to look the type up.
-                return Type.GetType(val.Replace("System.Nullable[", "System.Nullable`1["));
+                return Type.GetType(typeName.Replace("System.Nullable[", "System.Nullable`1["));
             }
             set
             {
-                string id = value.ToString();
-                GetOrCreateAttribute("GenerateType").Value = id.StartsWith("System.Nullable`1") ? id.Replace("System.Nullable`1","System.Nullable") : id;
+                string typeName = value.ToString();
+                GetOrCreateAttribute("GenerateType").Value = typeName.StartsWith("System.Nullable`1") ? typeName.Replace("System.Nullable`1","System.Nullable") : typeName;
                 NotifyPropertyChanged("GenerateType");
             }
         }

@@ -26,18 +26,18 @@ namespace Selnebex.Elvono.Xml.Impl
             var document = elvonoDocument as Document;
             if (document != null)
             {
-                string tableId = storedProcedure.Name.ToLower();
+                string storedProcedureId = storedProcedure.Name.ToLower();
 
                 IStoredProcedureNode storedProcedureNode;
 
-                if (!document.StoredProcedures.Contains(tableId))
+                if (!document.StoredProcedures.Contains(storedProcedureId))
                 {
                     XmlNode storedProcedureXmlNode = document.XmlDocument.CreateElement("StoredProcedure");
                     storedProcedureNode = new StoredProcedureNode(document, storedProcedureXmlNode, ParameterFactory);
 
-                    storedProcedureNode.Id = tableId;
+                    storedProcedureNode.Id = storedProcedureId;
                     storedProcedureNode.GenerateName = storedProcedure.Name;
-                    storedProcedureNode.GenerateAccess = 1;
+                    storedProcedureNode.GenerateAccess = GenerateElements.Access.Public;
                     storedProcedureNode.Generate = true;
                 }
                 else
@@ -59,35 +59,35 @@ namespace Selnebex.Elvono.Xml.Impl
 
         private static void RemoveDeletedParameters(IStoredProcedure procedure, IStoredProcedureNode node)
         {
-            bool delete;
+            bool found;
             foreach (IParameterNode parameterNode in node.Parameters)
             {
-                delete = false;
+                found = false;
                 foreach (IParameter parameter in procedure.Parameters)
                 {
                     if (parameter.ParameterName.ToLower().Equals(parameterNode.Id))
                     {
-                        delete = true;
+                        found = true;
                     }
                 }
 
-                if (!delete) node.Parameters.Remove(parameterNode);
+                if (!found) node.Parameters.Remove(parameterNode);
             }
         }
 
         private void CreateParameters(IStoredProcedure storedProcedure, IStoredProcedureNode storedProcedureNode)
         {
             IParameterNode parameterNode;
-            foreach (IParameter paramter in storedProcedure.Parameters)
+            foreach (IParameter parameter in storedProcedure.Parameters)
             {
-                if (!storedProcedureNode.Parameters.Contains(paramter.ParameterName))
+                if (!storedProcedureNode.Parameters.Contains(parameter.ParameterName))
                 {
-                    parameterNode = ParameterFactory.Create(((StoredProcedureNode)storedProcedureNode).Document, paramter);
+                    parameterNode = ParameterFactory.Create(((StoredProcedureNode)storedProcedureNode).Document, parameter);
                     storedProcedureNode.Parameters.Add(parameterNode);
                 }
                 else
                 {
-                    storedProcedureNode.Parameters[paramter.ParameterName].SetDatabaseData(paramter);
+                    storedProcedureNode.Parameters[parameter.ParameterName].SetDatabaseData(parameter);
                 }
             }
         }

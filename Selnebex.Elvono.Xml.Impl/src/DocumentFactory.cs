@@ -53,8 +53,7 @@ namespace Selnebex.Elvono.Xml.Impl
             XmlElement root = doc.DocumentElement;
             if (!AttributeService.HasAttribute(root, Document.CONNECTION_KEY))
                 throw new XmlException(string.Format("Attribute '{0}' in Element '{1}' does not exist", Document.CONNECTION_KEY, root.Name));
-            IDocument elvonoDoc = new Document(doc,TableNodeFactory,StoredProcedureNodeFactory,ViewNodeFactory);
-            return elvonoDoc;
+            return new Document(doc,TableNodeFactory,StoredProcedureNodeFactory,ViewNodeFactory);
         }
         #endregion
     }

@@ -287,14 +287,14 @@ namespace Selnebex.Elvono.Xml.Impl
         {
             //Fetches the data from the common application data folder
             string commonAppFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            string relativePath = Path.Combine(commonAppFolder, CONNECTION_SETTINGS_PATH);
+            string settingsPath = Path.Combine(commonAppFolder, CONNECTION_SETTINGS_PATH);
 
             //Verifies that the file exists
-            if (!File.Exists(relativePath))
-                throw new FileNotFoundException(relativePath);
+            if (!File.Exists(settingsPath))
+                throw new FileNotFoundException(settingsPath);
             //...and opens it
             var xmlDoc = new XmlDocument();
-            xmlDoc.Load(relativePath);
+            xmlDoc.Load(settingsPath);
 
             //Verifies that the document has a root element.
             if (xmlDoc.DocumentElement == null) return null;
@@ -303,8 +303,8 @@ namespace Selnebex.Elvono.Xml.Impl
             XmlNodeList nodeList = xmlDoc.DocumentElement.GetElementsByTagName(ENTRY);
             foreach (XmlNode node in nodeList)
             {
-                XmlAttribute att = node.Attributes["id"];
-                if (att != null && att.Value.Equals(connectionKey))
+                XmlAttribute idAttribute = node.Attributes["id"];
+                if (idAttribute != null && idAttribute.Value.Equals(connectionKey))
                     return node;
             }
 

@@ -65,19 +65,19 @@ namespace Selnebex.Elvono.Xml.Impl
 
         private static void RemoveDeletedColumns(ITable table, ITableNode tableNode)
         {
-            bool delete;
+            bool found;
             foreach (IColumnNode columnNode in tableNode.Columns)
             {
-                delete = false;
+                found = false;
                 foreach (IColumn columnData in table.Columns)
                 {
                     if (columnData.ColumnName.ToLower().Equals(columnNode.Id))
                     {
-                        delete = true;
+                        found = true;
                     }
                 }
 
-                if (!delete) tableNode.Columns.Remove(columnNode);
+                if (!found) tableNode.Columns.Remove(columnNode);
             }
         }
 
@@ -106,7 +106,7 @@ namespace Selnebex.Elvono.Xml.Impl
                 
                 tableNode.Id = id;
                 tableNode.GenerateName = table.Name;
-                tableNode.GenerateAccess = 1;
+                tableNode.GenerateAccess = GenerateElements.Access.Public;
                 tableNode.Generate = true;
             }
             else
