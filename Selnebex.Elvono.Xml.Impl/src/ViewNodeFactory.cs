@@ -24,15 +24,15 @@ namespace Selnebex.Elvono.Xml.Impl
             var document = elvonoDocument as Document;
             if (document != null)
             {
-                var refId = view.Name.ToLower();
+                var viewId = view.Name.ToLower();
 
                 IViewNode viewNode;
-                if (!document.Views.Contains(refId))
+                if (!document.Views.Contains(viewId))
                 {
                     var viewXmlNode = document.XmlDocument.CreateElement("View");
 
                     viewNode = new ViewNode(document, viewXmlNode, ColumnFactory);
-                    viewNode.Id = refId;
+                    viewNode.Id = viewId;
                     viewNode.GenerateName = view.Name;
                     viewNode.GenerateAccess = GenerateElements.Access.Public;
                     viewNode.Generate = true;
